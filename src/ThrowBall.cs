@@ -1,0 +1,136 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Throwing ball for the goldfish; tap launches it, the fish chases after half a second, carries it
+/// on its nose and delivery to First Move ends the round.
+/// </summary>
+public class ThrowBall : MonoBehaviour
+{
+    public static ThrowBall instance;
+    public const float g = 9.8f;
+    public GameObject target, nose, self, yay, mainCam, throwPFX;
+    public float speed = 10;
+    public bool nosePos;
+    public float verticalSpeed;
+    public Vector3 moveDirection;
+    public float time;
+    public Transform ogPos, ARPos, myself;
+    public float angleSpeed, angle;
+    public bool drawing;
+    public Collider collide;
+    public AudioSource speaker;
+    public AudioClip doneSFX, throwSFX;
+
+    private void OnEnable()
+    {
+        time = 0;
+        instance = this;
+        nosePos = false;
+        drawing = false;
+        collide.enabled = true;
+        // Particle effect is placed at the ball before launch so the throw burst starts where the
+        // ball sits.
+        throwPFX.transform.position = self.transform.position;
+        if (!UpgradeManager.instance.AR)
+        {
+            this.transform.position = ogPos.transform.position;
+        }
+        if (UpgradeManager.instance.AR)
+        {
+            this.transform.position = ARPos.transform.position;
+        }
+    }
+
+    private void OnMouseDown()
+    {
+        drawing = true;
+        throwPFX.SetActive(true);
+        speaker.PlayOneShot(throwSFX);
+        StartCoroutine(Wait());
+        collide.enabled = false;
+    }
+
+    private void Update()
+    {
+        //add an aim position to the throwing direction
+        moveDirection = (target.transform.position + Vector3.forward);
+
+        if (drawing == true)
+        {
+            mainCam.transform.LookAt(self.transform.position);
+
+            //update time
+            time += Time.deltaTime;
+
+            //calculate the y velocity of the projectile from gravity and time
+            float moveY = verticalSpeed - g * time;
+
+            //translate the projectile trajectory by y velocity
+            this.transform.Translate(moveDirection.normalized * speed * Time.deltaTime, Space.World);
+            this.transform.Translate(Vector3.up * moveY * Time.deltaTime, Space.World);
+
+            //calculate the x rotation of the projectile at any given time
+            float aAngle = -angle + angleSpeed * time;
+
+            //rotate the projectile in the x direction
+            this.transform.eulerAngles = new Vector3(aAngle, this.transform.eulerAngles.y, this.transform.eulerAngles.z);
+
+        }
+        if (drawing == false)
+        {
+            this.transform.Translate(Vector3.zero);
+            this.transform.Rotate(0, Time.deltaTime * 100, 0);
+        }
+
+        if (nosePos == true)
+        {
+            mainCam.transform.LookAt(self.transform.position);
+            this.transform.position = nose.transform.position;
+        }
+    }
+
+    private void OnCollisionEnter(Collision other)
+    {
+        if (other.gameObject.CompareTag("Stop"))
+        {
+           drawing = false;
+        }
+
+        if (other.gameObject.CompareTag("GoldfishSmall"))
+        {
+            if (GoldfishBehaviour.instance.findBall = true)
+            {
+                GoldfishBehaviour.instance.findBall = false;
+                GoldfishBehaviour.instance.hello = true;
+                nosePos = true;
+            }
+        }
+
+        if (other.gameObject.CompareTag("First Move"))
+        {
+            // Clearing time lets the next throw start its arc from the initial vertical speed.
+            time = 0;
+            yay.SetActive(true);
+            GoldfishBehaviour.instance.hello = false;
+            self.GetComponent<ThrowBall>().enabled = false;
+            nosePos = false;
+            self.SetActive(false);
+            speaker.PlayOneShot(doneSFX);
+        }
+    }
+
+    /// <summary>
+    /// Hold findBall off for half a second, then start the chase and drop the greeting state.
+    /// </summary>
+    IEnumerator Wait()
+    {
+        GoldfishBehaviour.instance.findBall = false;
+        yield return new WaitForSeconds(0.5f);
+        GoldfishBehaviour.instance.findBall = true;
+        GoldfishBehaviour.instance.hello = false;
+        collide.enabled = true;
+        yield return null;
+    }
+}
