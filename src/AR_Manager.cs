@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Home tank shell counter: shows Resources.shells and adds the value of each tapped shell.
+/// </summary>
+public class AR_Manager : MonoBehaviour
+{
+    public static AR_Manager instance;
+    public Text displayShells;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    void Start()
+    {
+        displayShells.text = Resources.shells.ToString();
+    }
+
+    /// <summary>
+    /// Called from Shell.OnMouseDown. Credits Shell.instance, the shell whose Start ran last, and
+    /// shellAdjust also saves the new total.
+    /// </summary>
+    public void UpdateShells()
+    {
+        Resources.shellAdjust(Shell.instance.shellAdded);
+        displayShells.text = Resources.shells.ToString();
+    }
+}
