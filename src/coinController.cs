@@ -109,8 +109,8 @@ public class coinController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The normal path adds coins directly without the display popup; the bonus path also sends
-	/// AddScore, which adjusts Resources again, so the bonus amount is added twice.
+	/// The normal path adds coins directly without the display popup; the bonus path credits
+	/// through AddScore, which adjusts Resources and shows the popup.
 	/// </summary>
 	public void collected () {
 
@@ -123,7 +123,6 @@ public class coinController : MonoBehaviour {
 
 			// Bonus is 1.5 times rounded down, e.g. value 15 gives 22.
 			int addedCoins = Mathf.FloorToInt (value * 1.5f); //formulate bonus coins
-			Resources.coinAdjust (addedCoins);
 			levelManager.coinsEarnt = addedCoins + levelManager.coinsEarnt;
 			coinDisplay.SendMessage ("AddScore", addedCoins);
 		}

@@ -48,9 +48,8 @@ public class foodSpawner : MonoBehaviour {
 			break;
 		}
 
-		// This reads the same food cap key as above, so food level 2 follows food cap level 1 and
-		// level 3 is never chosen here.
-		switch (PlayerPrefs.GetInt ("foodCapUpgradeLevel")) {
+		// Food level 2 follows food upgrade level 1; level 3 is never chosen here.
+		switch (PlayerPrefs.GetInt ("foodUpgradeLevel")) {
 
 		case 0:
 			foodLevel = 1;

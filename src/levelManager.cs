@@ -216,7 +216,7 @@ public class levelManager : MonoBehaviour {
 						rayHit.transform.gameObject.GetComponent<oxleyAI>().SendMessage("TakeDamage", playerDamage);
 						break;
 
-					case "Gato":
+					case "Catfish":
 
 						rayHit.transform.gameObject.GetComponent<catfishAI>().SendMessage("TakeDamage", playerDamage);
 						break;
@@ -386,10 +386,9 @@ public class levelManager : MonoBehaviour {
 			highScore1 = score;
 		}
 
-		// These keys use lower-case "highscore", unlike the "highScore" keys read above.
-		PlayerPrefs.SetInt ("highscore1", highScore1);
-		PlayerPrefs.SetInt ("highscore2", highScore2);
-		PlayerPrefs.SetInt ("highscore3", highScore3);
+		PlayerPrefs.SetInt ("highScore1", highScore1);
+		PlayerPrefs.SetInt ("highScore2", highScore2);
+		PlayerPrefs.SetInt ("highScore3", highScore3);
 
 	}
 }

@@ -16,9 +16,9 @@ public class mudballBehaviour : MonoBehaviour
 
     private void Start()
     {
-        // Damage is read from the saved skipper value each time a mudball starts, not set in the
-        // inspector.
-        damage = PlayerPrefs.GetFloat("skipperDamage");
+        // Damage is read from the saved pet damage (firstLoad's scratchyDamage) each time a mudball
+        // starts, not set in the inspector.
+        damage = PlayerPrefs.GetFloat("scratchyDamage");
     }
 
     void FixedUpdate()
