@@ -1,0 +1,499 @@
+// Tests of the level (scene 2): its jobs L1-L15 as a player drives them, the rules they rest on, and the mends of issue 5.
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class LevelTests
+{
+    static readonly string[] Enemies = { "CaliMari[0]", "CaliMari[1]", "Oxley[0]", "Oxley[1]", "Catfish[0]", "Catfish[1]" };
+
+    /// <summary>The level with a purse of coins, a designer's starting values and the test's own saved values.</summary>
+    static void Level(int coins, params (string key, object value)[] prefs)
+    {
+        Play.From(2);
+        var start = new (string, object)[]
+        {
+            ("goldfishMoveSpeed", 8f), ("goldfishHungerRate", 5f), ("goldfishDropRate", 5f), ("maxFood", 3), ("goldfishCap", 10),
+            ("piranhaCap", 5), ("sharkCap", 2), ("bigMommaSpawnRate", 10f), ("seabiscuitDropRate", 8f), ("eugeneMoveSpeed", 10f),
+            ("axieRechargeRate", 20f), ("clambellDropRate", 10f),
+        };
+        foreach (var (key, value) in start.Concat(prefs))
+        {
+            if (value is float f) PlayerPrefs.SetFloat(key, f);
+            else PlayerPrefs.SetInt(key, (int)value);
+        }
+        Resources.coins = coins;
+        SceneManager.LoadNow(2);
+        Play.Do("wait 0.1");
+    }
+
+    static string Text(string name)
+    {
+        return Play.Object(name).GetComponent<Text>().text;
+    }
+
+    static int Count(string pool)
+    {
+        return Engine.Objects.Count(o => o.name.StartsWith(pool + "[") && o.activeInHierarchy);
+    }
+
+    /// <summary>Plays on in steps of a quarter second until the condition holds; false when time runs out.</summary>
+    static bool Until(Func<bool> done, float seconds, Action each = null)
+    {
+        for (float t = 0; t < seconds; t += 0.25f)
+        {
+            if (done()) return true;
+            each?.Invoke();
+            Play.Do("wait 0.25");
+        }
+        return done();
+    }
+
+    /// <summary>The player taps every enemy in sight, except the one named, until it leaves.</summary>
+    static void Defend(string spare = null)
+    {
+        foreach (var enemy in Enemies.Where(e => e != spare))
+        {
+            for (int i = 0; i < 40 && Play.Active(enemy); i++) Play.Do("tap " + enemy);
+        }
+    }
+
+    /// <summary>Taps the named object until it is gone; returns the taps it took.</summary>
+    static int TapsToBeat(string name)
+    {
+        int taps = 0;
+        while (Play.Active(name) && taps < 100)
+        {
+            Play.Do("tap " + name);
+            taps++;
+        }
+        return taps;
+    }
+
+    // L1
+    [Fact]
+    public void TheLevelStartsWithTwoGoldfishThePurseAndOnlyTheSelectedPets()
+    {
+        Level(100, ("seabiscuitSelected", 1), ("timmySelected", 1));
+        Assert.True(Play.Active("Goldfish[0]") && Play.Active("Goldfish[1]"));
+        Assert.False(Play.Active("Goldfish[2]"));
+        Assert.True(Play.Active("Seabiscuit") && Play.Active("Timmy"));
+        Assert.All(new[] { "BigMomma", "Scratchy", "Eugene", "Axie", "Leo", "Clambell" }, p => Assert.False(Play.Active(p)));
+        Play.Do("wait 1");
+        Assert.Equal("$100", Text("coinText"));
+        Assert.False(Play.Active("endGameScreen"));
+        Assert.False(Play.Active("CaliMari[0]"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    // L2
+    [Fact]
+    public void TappingTheFoodAreaDropsFoodForTwoCoinsUpToTheCap()
+    {
+        Level(10);
+        Play.Do("tap FoodSpawner");
+        Assert.True(Play.Active("Food[0]"));
+        Assert.Equal(5.5f, Play.Object("Food[0]").transform.position.y, 2);
+        Assert.Equal(8, Resources.coins);
+        Assert.Equal("-$2", Text("coinPopUp[0]"));
+        Play.Do("wait 0.5", "tap FoodSpawner", "wait 0.5", "tap FoodSpawner", "wait 0.5", "tap FoodSpawner");
+        Assert.Equal(3, Count("Food"));
+        Assert.Equal(4, Resources.coins);
+        Play.Do("wait 1");
+        Assert.Equal("$4", Text("coinText"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    // L2, mend: the food upgrade's own key sets the food level.
+    [Fact]
+    public void TheFoodUpgradeDropsLevelTwoFoodForFiveCoins()
+    {
+        Level(10, ("foodUpgradeLevel", 1));
+        Play.Do("tap FoodSpawner");
+        Assert.True(Play.Active("Food2[0]"));
+        Assert.Equal(0, Count("Food"));
+        Assert.Equal(5, Resources.coins);
+    }
+
+    [Fact]
+    public void TheFoodCapUpgradeRaisesTheCapButNotTheFoodLevel()
+    {
+        Level(100, ("foodCapUpgradeLevel", 1));
+        for (int i = 0; i < 6; i++) Play.Do("tap FoodSpawner", "wait 0.5");
+        Assert.Equal(5, Count("Food"));
+        Assert.Equal(0, Count("Food2"));
+        Assert.Equal(90, Resources.coins);
+    }
+
+    [Fact]
+    public void FeedingNeedsTwoCoinsAndFoodOnTheFloorFreesItsPlace()
+    {
+        Level(1);
+        Play.Do("tap FoodSpawner");
+        Assert.Equal(0, Count("Food"));
+        Resources.coins = 6;
+        Play.Do("tap FoodSpawner", "wait 0.5", "tap FoodSpawner", "wait 0.5", "tap FoodSpawner", "wait 0.5", "tap FoodSpawner");
+        Assert.Equal(3, Count("Food"));
+        Assert.Equal(0, Resources.coins);
+        Resources.coins = 2;
+        Play.Do("wait 8");
+        Assert.Equal(0, Count("Food"));
+        Assert.Equal("0/3", Text("popCountText[0]"));
+        Play.Do("tap FoodSpawner");
+        Assert.Equal(1, Count("Food"));
+    }
+
+    // L3
+    [Fact]
+    public void FedGoldfishGrowAndDropSilverCoins()
+    {
+        Level(200, ("goldfishHungerRate", 10f), ("damageUpgradeLevel", 3));
+        int second = 0;
+        Assert.True(Until(() => Count("SilverCoin") > 0, 40, () =>
+        {
+            Defend();
+            if (second++ % 8 == 0) Play.Do("tap FoodSpawner");
+        }));
+        Assert.Contains(Engine.Objects, o => o.name.StartsWith("Goldfish[") && o.CompareTag("GoldfishMedium"));
+        Assert.Equal("2/10", Text("popCountText[1]"));
+    }
+
+    // L3, L9
+    [Fact]
+    public void UnfedGoldfishDieFloatUpAndEndTheRound()
+    {
+        Level(100, ("goldfishHungerRate", 10f));
+        Play.Do("wait 9.5");
+        Assert.Equal("GoldfishSmall", Play.Object("Goldfish[0]").tag);
+        Play.Do("wait 1");
+        Assert.Equal("Dead", Play.Object("Goldfish[0]").tag);
+        Assert.Equal("0/10", Text("popCountText[1]"));
+        Assert.True(Play.Active("endGameScreen"));
+        Assert.Equal("Score 0", Text("scoreText"));
+        Play.Do("wait 6");
+        Assert.False(Play.Active("Goldfish[0]"));
+    }
+
+    // L4
+    [Fact]
+    public void TheStoreSellsGoldfishPiranhasAndSharks()
+    {
+        Level(400);
+        Play.Do("press PurchaseGoldfish", "press PurchasePiranha", "press PurchaseShark");
+        Assert.True(Play.Active("Goldfish[2]") && Play.Active("Piranha[0]") && Play.Active("Shark[0]"));
+        Assert.Equal(new Vector3(8.6f, 2.5f, 0), Play.Object("Piranha[0]").transform.position);
+        Assert.Equal(25, Resources.coins);
+        Play.Do("wait 1.1");
+        Assert.Equal("$25", Text("coinText"));
+        Assert.Equal(new[] { "3/10", "1/5", "1/2" }, new[] { 1, 2, 3 }.Select(i => Text("popCountText[" + i + "]")));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void TheStoreStopsAtThePopCapOfTheUpgradeLevelAndWithoutTheCoins()
+    {
+        Level(2000, ("popCapUpgradeLevel", 1));
+        for (int i = 0; i < 5; i++) Play.Do("press PurchaseShark");
+        Assert.Equal(4, Count("Shark"));
+        Assert.Equal(1000, Resources.coins);
+        Resources.coins = 24;
+        Play.Do("press PurchaseGoldfish");
+        Assert.Equal(2, Count("Goldfish"));
+        Assert.Equal(24, Resources.coins);
+    }
+
+    [Fact]
+    public void NothingIsBoughtOrTappedAfterTheRoundEnds()
+    {
+        Level(100, ("goldfishHungerRate", 10f));
+        Play.Do("wait 11");
+        Assert.True(Play.Active("endGameScreen"));
+        Play.Do("press PurchaseGoldfish", "tap FoodSpawner");
+        Assert.Equal(100, Resources.coins);
+        Assert.Equal(0, Count("Food"));
+    }
+
+    // L5
+    [Fact]
+    public void AHungryPiranhaEatsASmallGoldfishAndASharkEatsThePiranha()
+    {
+        Level(350, ("goldfishHungerRate", 1f), ("damageUpgradeLevel", 3));
+        Play.Do("press PurchasePiranha", "press PurchaseShark");
+        Assert.True(Until(() => Text("popCountText[1]") == "1/10", 20, () => Defend()));
+        Assert.Equal("1/5", Text("popCountText[2]"));
+        Assert.True(Until(() => Text("popCountText[2]") == "0/5", 20, () => Defend()));
+        Assert.Equal("1/2", Text("popCountText[3]"));
+        Assert.Equal(1, Count("Goldfish"));
+    }
+
+    // L6
+    [Fact]
+    public void TappingACoinFliesItToTheCounterAndCreditsIt()
+    {
+        Level(100);
+        Play.Do("press PurchasePiranha");
+        Assert.True(Until(() => Play.Active("GoldCoin[0]"), 9));
+        Play.Do("wait 0.5", "tap GoldCoin[0]");
+        Assert.Equal("Collected", Play.Object("GoldCoin[0]").tag);
+        Play.Do("wait 1");
+        Assert.False(Play.Active("GoldCoin[0]"));
+        Assert.Equal(50, Resources.coins);
+        Assert.Equal("+$50", Text("coinPopUp[0]"));
+        Play.Do("wait 1");
+        Assert.Equal("$50", Text("coinText"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ACoinThatFallsPastTheFloorIsLost()
+    {
+        Level(100);
+        Play.Do("press PurchasePiranha");
+        Assert.True(Until(() => Play.Active("GoldCoin[0]"), 9));
+        Assert.True(Until(() => !Play.Active("GoldCoin[0]"), 16));
+        Assert.Equal(0, Resources.coins);
+    }
+
+    // L7
+    [Fact]
+    public void CaliMariTakesTwentyTapsAtTheFirstDamageLevel()
+    {
+        Level(100, ("goldfishHungerRate", 1f));
+        Assert.True(Until(() => Play.Active("CaliMari[0]"), 18));
+        Assert.Equal(20, TapsToBeat("CaliMari[0]"));
+    }
+
+    [Fact]
+    public void OxleyTakesFiveTapsAtTheTopDamageLevel()
+    {
+        Level(100, ("goldfishHungerRate", 0.5f), ("damageUpgradeLevel", 3));
+        Assert.True(Until(() => Play.Active("Oxley[0]") || Play.Active("Oxley[1]"), 80, () => Defend("Oxley")));
+        Assert.Equal(5, TapsToBeat(Play.Active("Oxley[0]") ? "Oxley[0]" : "Oxley[1]"));
+    }
+
+    // L7, mend: the catfish carries the one tag that taps, Scratchy and mudballs all use.
+    [Fact]
+    public void TheCatfishIsHurtByTaps()
+    {
+        Level(100, ("goldfishHungerRate", 0.5f), ("damageUpgradeLevel", 3));
+        Assert.True(Until(() => Play.Active("Catfish[0]") || Play.Active("Catfish[1]"), 80, () => Defend("Catfish")));
+        Assert.Equal(5, TapsToBeat(Play.Active("Catfish[0]") ? "Catfish[0]" : "Catfish[1]"));
+    }
+
+    // L8
+    [Fact]
+    public void WavesSoundTheAlarmBringEnemiesAndEveryFourthBringsBlobby()
+    {
+        Level(100, ("goldfishHungerRate", 0.5f), ("damageUpgradeLevel", 3));
+        Play.Do("wait 14.8");
+        Assert.False(Play.Active("enemyVisuals"));
+        Play.Do("wait 0.2");
+        Assert.True(Play.Active("enemyVisuals"));
+        Assert.Single(Play.Object("alarm").GetComponent<AudioSource>().played);
+        Play.Do("wait 2");
+        Assert.True(Play.Active("CaliMari[0]"));
+        Assert.True(Until(() => Play.Active("CaliMari[1]"), 10, () => Defend()));
+        Assert.True(Until(() => Play.Active("Blobby"), 100, () => Defend()));
+        Assert.Equal(6, Play.Object("alarm").GetComponent<AudioSource>().played.Count);
+        Assert.True(Play.Active("endGameScreen") == false);
+    }
+
+    /// <summary>Taps Clambell's pearl the given number of times, then lets the round end.</summary>
+    static void EarnWithClambellAndEnd(int pearls)
+    {
+        for (int i = 0; i < pearls; i++)
+        {
+            Assert.True(Until(() => Play.Active("ClamOpen"), 3));
+            Play.Do("tap Clambell");
+        }
+        Assert.True(Until(() => Play.Active("endGameScreen"), 30));
+    }
+
+    // L9, mend: high scores are read and written under one spelling.
+    [Fact]
+    public void GameOverAwardsAShellPerHundredCoinsAndKeepsTheHighScores()
+    {
+        Level(0, ("clambellSelected", 1), ("clambellDropRate", 2f), ("goldfishHungerRate", 4f));
+        Resources.shells = 10;
+        EarnWithClambellAndEnd(5);
+        Assert.Equal("*: 2", Text("shellEarntText"));
+        Assert.Equal("Score 250", Text("scoreText"));
+        Assert.Equal(12, Resources.shells);
+        Assert.Equal(12, PlayerPrefs.GetInt("shells"));
+        Assert.Equal(250, PlayerPrefs.GetInt("highScore1"));
+        Play.Do("wait 5");
+        Assert.Equal(12, Resources.shells);
+
+        SceneManager.LoadNow(2);
+        EarnWithClambellAndEnd(2);
+        Assert.Equal("Score 100", Text("scoreText"));
+        Assert.Equal(13, PlayerPrefs.GetInt("shells"));
+        Assert.Equal(new[] { 250, 100, 0 }, new[] { 1, 2, 3 }.Select(i => PlayerPrefs.GetInt("highScore" + i)));
+    }
+
+    [Fact]
+    public void TimmyMultipliesTheWholeHundreds()
+    {
+        Level(0, ("clambellSelected", 1), ("timmySelected", 1), ("timmyUpgradeLevel", 1), ("clambellDropRate", 2f), ("goldfishHungerRate", 4f));
+        EarnWithClambellAndEnd(5);
+        Assert.Equal("*: 3", Text("shellEarntText"));
+        Assert.Equal(3, PlayerPrefs.GetInt("shells"));
+    }
+
+    // L10
+    [Fact]
+    public void BigMommaHatchesGoldfishAndSeabiscuitDropsFood()
+    {
+        Level(0, ("bigMommaSelected", 1), ("seabiscuitSelected", 1), ("bigMommaSpawnRate", 4f), ("seabiscuitDropRate", 4f));
+        // The first of each comes at once: the first wait is read before Start sets the rate.
+        Assert.True(Play.Active("Goldfish[2]") && Play.Active("Food[0]"));
+        Play.Do("wait 5");
+        Assert.True(Play.Active("Goldfish[3]"));
+        Assert.Equal("4/10", Text("popCountText[1]"));
+        Assert.True(Play.Active("Food[0]"));
+        Assert.Equal(0, Resources.coins);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ScratchyHitsCaliMariSoFewerTapsBeatIt()
+    {
+        Level(100, ("scratchySelected", 1), ("goldfishHungerRate", 1f));
+        Assert.True(Until(() => Play.Active("CaliMari[0]"), 18));
+        Play.Do("wait 4");
+        Assert.InRange(TapsToBeat("CaliMari[0]"), 1, 19);
+    }
+
+    [Fact]
+    public void EugenePicksUpACoinAndCreditsIt()
+    {
+        Level(100, ("eugeneSelected", 1));
+        Play.Do("press PurchasePiranha");
+        Assert.True(Until(() => Resources.coins > 0, 20));
+        Assert.Equal(50, Resources.coins);
+        Assert.Equal("$0", Text("coinText"));
+    }
+
+    // L10, mend: Eugene's bonus is credited once.
+    [Fact]
+    public void EugenesTopLevelBonusIsCreditedOnce()
+    {
+        Level(100, ("eugeneSelected", 1), ("eugeneUpgradeLevel", 3));
+        Play.Do("press PurchasePiranha");
+        Assert.True(Until(() => Resources.coins > 0, 20));
+        Assert.Equal(75, Resources.coins);
+        Assert.Equal("+$75", Text("coinPopUp[0]"));
+    }
+
+    [Fact]
+    public void LeoSlowsTheFallingFood()
+    {
+        Level(10, ("leoSelected", 1));
+        Play.Do("tap FoodSpawner", "wait 2.4");
+        Assert.Equal(5.5f - 2.4f / 1.2f, Play.Object("Food[0]").transform.position.y, 1);
+    }
+
+    // L10, mend: mudballs do the damage saved for the fighting pet.
+    [Fact]
+    public void SkippersMudballsDoTheSavedDamage()
+    {
+        Level(100, ("goldfishHungerRate", 1f), ("scratchyDamage", 10f));
+        Assert.True(Until(() => Play.Active("CaliMari[0]"), 18));
+        Assert.True(Until(() => !Play.Active("CaliMari[0]"), 5));
+    }
+
+    // L11
+    [Fact]
+    public void AxiesSongMakesGrownFishDropCoins()
+    {
+        Level(100, ("axieSelected", 1));
+        Play.Do("press PurchasePiranha", "wait 5");
+        Assert.False(Play.Active("readyParticles"));
+        Play.Do("wait 5");
+        Assert.True(Play.Active("readyParticles"));
+        int coins = Count("GoldCoin");
+        Play.Do("tap Axie");
+        Assert.Equal(coins + 1, Count("GoldCoin"));
+        Assert.False(Play.Active("readyParticles"));
+        Play.Do("tap Axie");
+        Assert.Equal(coins + 1, Count("GoldCoin"));
+    }
+
+    // L12
+    [Fact]
+    public void ClambellsPearlPaysWhenTappedOpen()
+    {
+        Level(0, ("clambellSelected", 1), ("clambellDropRate", 3f));
+        Play.Do("tap Clambell");
+        Assert.Equal(0, Resources.coins);
+        Assert.True(Until(() => Play.Active("ClamOpen"), 4));
+        Play.Do("tap Clambell");
+        Assert.Equal(50, Resources.coins);
+        Assert.Equal("+$50", Text("coinPopUp[0]"));
+        Assert.True(Play.Active("ClamClosed"));
+        Assert.False(Play.Active("ClamOpen"));
+    }
+
+    // L13
+    [Fact]
+    public void PauseFreezesTheTankUntilResume()
+    {
+        Level(10);
+        Play.Do("tap FoodSpawner", "press GamePause");
+        Assert.True(Play.Active("gamePauseMenu"));
+        float y = Play.Object("Food[0]").transform.position.y;
+        Play.Do("wait 2", "tap FoodSpawner");
+        Assert.Equal(y, Play.Object("Food[0]").transform.position.y);
+        Assert.Equal(1, Count("Food"));
+        Play.Do("press GameResume", "wait 1");
+        Assert.False(Play.Active("gamePauseMenu"));
+        Assert.True(Play.Object("Food[0]").transform.position.y < y - 0.9f);
+    }
+
+    // L14
+    [Fact]
+    public void EachLeavingButtonFadesToTheLoadingScreenForItsScene()
+    {
+        foreach (var (button, scene) in new[] { ("MainMenu", 1), ("Restart", 5), ("OpenMainGame", 5), ("OpenTrophyRoom", 3) })
+        {
+            Level(0);
+            Play.Do("press " + button);
+            Assert.True(Play.Active("fadeOut"));
+            Play.Do("wait 1.1");
+            Assert.Equal(scene, PlayerPrefs.GetInt("nextScene"));
+            Assert.Equal(4, SceneManager.current);
+        }
+    }
+
+    [Fact]
+    public void TheExitMenuOpensClosesAndConfirmsEvenWhilePaused()
+    {
+        Level(0);
+        Play.Do("press ExitButton");
+        Assert.True(Play.Active("exitMenu"));
+        Play.Do("press ExitNo");
+        Assert.False(Play.Active("exitMenu"));
+        Play.Do("press GamePause", "press ExitButton", "press ExitYes", "wait 1.1");
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(3, PlayerPrefs.GetInt("nextScene"));
+        Assert.Equal(4, SceneManager.current);
+    }
+
+    // L15
+    [Fact]
+    public void TheCountersShowFoodAndFishAgainstTheSavedCapsAndTheCoinsCountDown()
+    {
+        Level(100);
+        Play.Do("wait 1");
+        Assert.Equal(new[] { "0/3", "2/10", "0/5", "0/2" }, Enumerable.Range(0, 4).Select(i => Text("popCountText[" + i + "]")));
+        Play.Do("press PurchaseGoldfish", "tap FoodSpawner", "wait 0.5");
+        Assert.Equal("1/3", Text("popCountText[0]"));
+        Assert.Equal("3/10", Text("popCountText[1]"));
+        Assert.InRange(int.Parse(Text("coinText").Substring(1)), 74, 99);
+        Play.Do("wait 0.6");
+        Assert.Equal("$73", Text("coinText"));
+    }
+}
