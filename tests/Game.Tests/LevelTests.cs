@@ -116,6 +116,7 @@ public class LevelTests
         Assert.True(Play.Active("Food2[0]"));
         Assert.Equal(0, Count("Food"));
         Assert.Equal(5, Resources.coins);
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -126,6 +127,7 @@ public class LevelTests
         Assert.Equal(5, Count("Food"));
         Assert.Equal(0, Count("Food2"));
         Assert.Equal(90, Resources.coins);
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -144,6 +146,7 @@ public class LevelTests
         Assert.Equal("0/3", Text("popCountText[0]"));
         Play.Do("tap FoodSpawner");
         Assert.Equal(1, Count("Food"));
+        Assert.Empty(Engine.Errors);
     }
 
     // L3
@@ -159,6 +162,7 @@ public class LevelTests
         }));
         Assert.Contains(Engine.Objects, o => o.name.StartsWith("Goldfish[") && o.CompareTag("GoldfishMedium"));
         Assert.Equal("2/10", Text("popCountText[1]"));
+        Assert.Empty(Engine.Errors);
     }
 
     // L3, L9
@@ -175,6 +179,7 @@ public class LevelTests
         Assert.Equal("Score 0", Text("scoreText"));
         Play.Do("wait 6");
         Assert.False(Play.Active("Goldfish[0]"));
+        Assert.Empty(Engine.Errors);
     }
 
     // L4
@@ -203,6 +208,7 @@ public class LevelTests
         Play.Do("press PurchaseGoldfish");
         Assert.Equal(2, Count("Goldfish"));
         Assert.Equal(24, Resources.coins);
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -214,6 +220,7 @@ public class LevelTests
         Play.Do("press PurchaseGoldfish", "tap FoodSpawner");
         Assert.Equal(100, Resources.coins);
         Assert.Equal(0, Count("Food"));
+        Assert.Empty(Engine.Errors);
     }
 
     // L5
@@ -227,6 +234,7 @@ public class LevelTests
         Assert.True(Until(() => Text("popCountText[2]") == "0/5", 20, () => Defend()));
         Assert.Equal("1/2", Text("popCountText[3]"));
         Assert.Equal(1, Count("Goldfish"));
+        Assert.Empty(Engine.Errors);
     }
 
     // L6
@@ -255,6 +263,7 @@ public class LevelTests
         Assert.True(Until(() => Play.Active("GoldCoin[0]"), 9));
         Assert.True(Until(() => !Play.Active("GoldCoin[0]"), 16));
         Assert.Equal(0, Resources.coins);
+        Assert.Empty(Engine.Errors);
     }
 
     // L7
@@ -264,6 +273,7 @@ public class LevelTests
         Level(100, ("goldfishHungerRate", 1f));
         Assert.True(Until(() => Play.Active("CaliMari[0]"), 18));
         Assert.Equal(20, TapsToBeat("CaliMari[0]"));
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -272,6 +282,7 @@ public class LevelTests
         Level(100, ("goldfishHungerRate", 0.5f), ("damageUpgradeLevel", 3));
         Assert.True(Until(() => Play.Active("Oxley[0]") || Play.Active("Oxley[1]"), 80, () => Defend("Oxley")));
         Assert.Equal(5, TapsToBeat(Play.Active("Oxley[0]") ? "Oxley[0]" : "Oxley[1]"));
+        Assert.Empty(Engine.Errors);
     }
 
     // L7, mend: the catfish carries the one tag that taps, Scratchy and mudballs all use.
@@ -281,6 +292,7 @@ public class LevelTests
         Level(100, ("goldfishHungerRate", 0.5f), ("damageUpgradeLevel", 3));
         Assert.True(Until(() => Play.Active("Catfish[0]") || Play.Active("Catfish[1]"), 80, () => Defend("Catfish")));
         Assert.Equal(5, TapsToBeat(Play.Active("Catfish[0]") ? "Catfish[0]" : "Catfish[1]"));
+        Assert.Empty(Engine.Errors);
     }
 
     // L8
@@ -299,6 +311,7 @@ public class LevelTests
         Assert.True(Until(() => Play.Active("Blobby"), 100, () => Defend()));
         Assert.Equal(6, Play.Object("alarm").GetComponent<AudioSource>().played.Count);
         Assert.True(Play.Active("endGameScreen") == false);
+        Assert.All(Engine.Errors, e => Assert.Equal("SendMessage eaten has no receiver!", e));
     }
 
     /// <summary>Taps Clambell's pearl the given number of times, then lets the round end.</summary>
@@ -332,6 +345,7 @@ public class LevelTests
         Assert.Equal("Score 100", Text("scoreText"));
         Assert.Equal(13, PlayerPrefs.GetInt("shells"));
         Assert.Equal(new[] { 250, 100, 0 }, new[] { 1, 2, 3 }.Select(i => PlayerPrefs.GetInt("highScore" + i)));
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -341,6 +355,7 @@ public class LevelTests
         EarnWithClambellAndEnd(5);
         Assert.Equal("*: 3", Text("shellEarntText"));
         Assert.Equal(3, PlayerPrefs.GetInt("shells"));
+        Assert.Empty(Engine.Errors);
     }
 
     // L10
@@ -365,6 +380,7 @@ public class LevelTests
         Assert.True(Until(() => Play.Active("CaliMari[0]"), 18));
         Play.Do("wait 4");
         Assert.InRange(TapsToBeat("CaliMari[0]"), 1, 19);
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -375,6 +391,7 @@ public class LevelTests
         Assert.True(Until(() => Resources.coins > 0, 20));
         Assert.Equal(50, Resources.coins);
         Assert.Equal("$0", Text("coinText"));
+        Assert.Empty(Engine.Errors);
     }
 
     // L10, mend: Eugene's bonus is credited once.
@@ -386,6 +403,7 @@ public class LevelTests
         Assert.True(Until(() => Resources.coins > 0, 20));
         Assert.Equal(75, Resources.coins);
         Assert.Equal("+$75", Text("coinPopUp[0]"));
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -394,6 +412,7 @@ public class LevelTests
         Level(10, ("leoSelected", 1));
         Play.Do("tap FoodSpawner", "wait 2.4");
         Assert.Equal(5.5f - 2.4f / 1.2f, Play.Object("Food[0]").transform.position.y, 1);
+        Assert.Empty(Engine.Errors);
     }
 
     // L10, mend: mudballs do the damage saved for the fighting pet.
@@ -403,6 +422,7 @@ public class LevelTests
         Level(100, ("goldfishHungerRate", 1f), ("scratchyDamage", 10f));
         Assert.True(Until(() => Play.Active("CaliMari[0]"), 18));
         Assert.True(Until(() => !Play.Active("CaliMari[0]"), 5));
+        Assert.Empty(Engine.Errors);
     }
 
     // L11
@@ -420,6 +440,7 @@ public class LevelTests
         Assert.False(Play.Active("readyParticles"));
         Play.Do("tap Axie");
         Assert.Equal(coins + 1, Count("GoldCoin"));
+        Assert.Empty(Engine.Errors);
     }
 
     // L12
@@ -435,6 +456,7 @@ public class LevelTests
         Assert.Equal("+$50", Text("coinPopUp[0]"));
         Assert.True(Play.Active("ClamClosed"));
         Assert.False(Play.Active("ClamOpen"));
+        Assert.Empty(Engine.Errors);
     }
 
     // L13
@@ -451,6 +473,7 @@ public class LevelTests
         Play.Do("press GameResume", "wait 1");
         Assert.False(Play.Active("gamePauseMenu"));
         Assert.True(Play.Object("Food[0]").transform.position.y < y - 0.9f);
+        Assert.Empty(Engine.Errors);
     }
 
     // L14
@@ -466,6 +489,7 @@ public class LevelTests
             Assert.Equal(scene, PlayerPrefs.GetInt("nextScene"));
             Assert.Equal(4, SceneManager.current);
         }
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -480,6 +504,7 @@ public class LevelTests
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(3, PlayerPrefs.GetInt("nextScene"));
         Assert.Equal(4, SceneManager.current);
+        Assert.Empty(Engine.Errors);
     }
 
     // L15
@@ -495,5 +520,6 @@ public class LevelTests
         Assert.InRange(int.Parse(Text("coinText").Substring(1)), 74, 99);
         Play.Do("wait 0.6");
         Assert.Equal("$73", Text("coinText"));
+        Assert.Empty(Engine.Errors);
     }
 }
