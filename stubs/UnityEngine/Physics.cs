@@ -75,6 +75,14 @@ namespace UnityEngine
             radius = 0;
         }
 
+        /// <summary>A sphere around the whole collider, for a quick first test.</summary>
+        internal virtual void Bounds(out Vector3 middle, out float reach)
+        {
+            Segment(out var a, out var b, out var radius);
+            middle = (a + b) * 0.5f;
+            reach = (b - a).magnitude * 0.5f + radius;
+        }
+
         internal virtual float Distance(Vector3 point)
         {
             Segment(out var a, out var b, out var radius);
@@ -87,9 +95,10 @@ namespace UnityEngine
             Segment(out var a, out var b, out var r);
             other.Segment(out var c, out var d, out var s);
             float best = float.MaxValue;
-            for (int i = 0; i <= 8; i++)
+            int samples = a == b ? 0 : 8;
+            for (int i = 0; i <= samples; i++)
             {
-                var p = Vector3.Lerp(a, b, i / 8f);
+                var p = Vector3.Lerp(a, b, samples == 0 ? 0 : i / 8f);
                 var q = Physics.Closest(c, d, p);
                 best = Math.Min(best, (Physics.Closest(a, b, q) - q).magnitude);
             }
@@ -171,6 +180,12 @@ namespace UnityEngine
             float outside = (transform.TransformPoint(clamped + center) - transform.TransformPoint(p + center)).magnitude;
             if (outside > 0) return outside;
             return -Math.Min(half.x - Math.Abs(p.x), Math.Min(half.y - Math.Abs(p.y), half.z - Math.Abs(p.z)));
+        }
+
+        internal override void Bounds(out Vector3 middle, out float reach)
+        {
+            middle = transform.TransformPoint(center);
+            reach = (transform.TransformPoint(center + size * 0.5f) - middle).magnitude;
         }
 
         IEnumerable<Vector3> Corners()
@@ -305,13 +320,16 @@ namespace UnityEngine
             var all = Colliders();
             var now = new HashSet<(Collider, Collider)>();
             var began = new List<(Collider, Collider)>();
+            var middles = new Vector3[all.Count];
+            var reaches = new float[all.Count];
+            for (int i = 0; i < all.Count; i++) all[i].Bounds(out middles[i], out reaches[i]);
             for (int i = 0; i < all.Count; i++)
             {
                 for (int j = i + 1; j < all.Count; j++)
                 {
                     var a = all[i];
                     var b = all[j];
-                    if (a.gameObject == b.gameObject || a.Overlap(b) > 0) continue;
+                    if ((middles[i] - middles[j]).magnitude > reaches[i] + reaches[j] || a.gameObject == b.gameObject || a.Overlap(b) > 0) continue;
                     var pair = (a, b);
                     now.Add(pair);
                     if (!touching.Contains(pair)) began.Add(pair);
