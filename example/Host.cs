@@ -14,17 +14,26 @@ public static class Host
     public static void Boot(int scene, int seed = 1)
     {
         Engine.Reset();
-        // A fresh run: the scripts' static fields start from their defaults, as in a new process.
+        // A fresh run: the scripts' static fields start from their initial values, as in a new process.
         foreach (var type in typeof(Resources).Assembly.GetTypes())
         {
             foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
             {
-                if (!field.IsInitOnly && !field.IsLiteral && !type.ContainsGenericParameters) field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+                if (!field.IsInitOnly && !field.IsLiteral && !type.ContainsGenericParameters) field.SetValue(null, field.FieldType.IsValueType ? Initial(field) : null);
             }
         }
         UnityEngine.Random.InitState(seed);
         Scenes.Register();
         SceneManager.LoadNow(scene);
+    }
+
+    static readonly System.Collections.Generic.Dictionary<FieldInfo, object> initial = new System.Collections.Generic.Dictionary<FieldInfo, object>();
+
+    /// <summary>A value-typed static's value as its initializer left it, read before the first run changes it.</summary>
+    static object Initial(FieldInfo field)
+    {
+        if (!initial.TryGetValue(field, out var value)) initial[field] = value = field.GetValue(null);
+        return value;
     }
 
     /// <summary>Runs one typed command and returns what it prints.</summary>
