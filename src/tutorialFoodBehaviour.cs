@@ -30,7 +30,7 @@ public class tutorialFoodBehaviour : MonoBehaviour {
 
 	void OnMouseDown()
 	{
-		// Tag check is case sensitive; this matches "Coin" while OnEnable matches "coin".
+		// Tag check is case sensitive; coins are tagged "Coin" here and in OnEnable.
 		if (this.gameObject.tag == "Coin") {
 			tuteMan.SendMessage ("coinCollect");
 			StartCoroutine (Collection());
@@ -43,7 +43,7 @@ public class tutorialFoodBehaviour : MonoBehaviour {
 
 	void OnEnable()
 	{
-		if (this.gameObject.tag == "coin") {
+		if (this.gameObject.tag == "Coin") {
 			sCol = GetComponent<SphereCollider> ();
 			sCol.enabled = true;
 			transform.localScale = Vector3.one;

@@ -148,7 +148,7 @@ public class tutorialScratchy : MonoBehaviour
         switch (other.gameObject.tag)
         {
             case "CaliMari":
-                other.SendMessage("TakeDamage", damage);
+                other.SendMessage("TakeDamage", (int)damage);
                 break;
 
             case "Catfish":
