@@ -157,9 +157,7 @@ public class BigMama_ThrowBall : MonoBehaviour
 
          if (other.gameObject.CompareTag("GoldfishSmall"))
         {
-            // This is an assignment and not a comparison, so the branch runs on every
-            // GoldfishSmall hit and leaves findBall set to false.
-            if (BigMamaBehaviour.instance.findBall = true)
+            if (BigMamaBehaviour.instance.findBall == true)
             {
                 BigMamaBehaviour.instance.findBall = false;
                 BigMamaBehaviour.instance.hello = true;

@@ -110,7 +110,7 @@ public class Evtetro_ThrowBall : MonoBehaviour
     // Touching the fish switches it from chasing to greeting and parks the ball on its nose.
     if (other.gameObject.CompareTag("Shark"))
     {
-      if (SharkBehaviour.instance.findBall = true)
+      if (SharkBehaviour.instance.findBall == true)
       {
         SharkBehaviour.instance.findBall = false;
         SharkBehaviour.instance.hello = true;

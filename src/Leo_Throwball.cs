@@ -111,7 +111,7 @@ public class Leo_Throwball : MonoBehaviour
     if(other.gameObject.CompareTag("GoldfishSmall"))
     {
 
-      if(LeoBehaviour.instance.findBall = true)
+      if(LeoBehaviour.instance.findBall == true)
       {
         LeoBehaviour.instance.findBall = false;
         LeoBehaviour.instance.hello = true;

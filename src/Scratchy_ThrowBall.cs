@@ -111,7 +111,7 @@ public class Scratchy_ThrowBall : MonoBehaviour
     // Touching Scratchy moves it to greeting and carries the ball on its nose.
     if (other.gameObject.CompareTag("GoldfishSmall"))
     {
-      if (ScratchyBehaviour.instance.findBall = true)
+      if (ScratchyBehaviour.instance.findBall == true)
       {
         ScratchyBehaviour.instance.findBall = false;
         ScratchyBehaviour.instance.hello = true;

@@ -20,6 +20,6 @@ public class Screenshot : MonoBehaviour
 
     public void TakePic()
     {
-        ScreenCapture.CaptureScreenshot(Application.persistentDataPath);
+        ScreenCapture.CaptureScreenshot(System.IO.Path.Combine(Application.persistentDataPath, "screenshot.png"));
     }
 }

@@ -105,7 +105,7 @@ public class Seabiscuit_Throwball : MonoBehaviour
 
         if (other.gameObject.CompareTag("GoldfishSmall"))
         {
-            if (SeabiscuitBehaviour.instance.findBall = true)
+            if (SeabiscuitBehaviour.instance.findBall == true)
             {
                 SeabiscuitBehaviour.instance.findBall = false;
                 SeabiscuitBehaviour.instance.hello = true;

@@ -98,7 +98,7 @@ public class Tako_ThrowBall : MonoBehaviour
 
         if (other.gameObject.CompareTag("Piranha"))
         {
-            if (PiranhaBehaviour.instance.findBall = true)
+            if (PiranhaBehaviour.instance.findBall == true)
             {
                 PiranhaBehaviour.instance.findBall = false;
                 PiranhaBehaviour.instance.hello = true;

@@ -100,7 +100,7 @@ public class ThrowBall : MonoBehaviour
 
         if (other.gameObject.CompareTag("GoldfishSmall"))
         {
-            if (GoldfishBehaviour.instance.findBall = true)
+            if (GoldfishBehaviour.instance.findBall == true)
             {
                 GoldfishBehaviour.instance.findBall = false;
                 GoldfishBehaviour.instance.hello = true;

@@ -1295,13 +1295,13 @@ public class UpgradeManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Seabiscuit has one tier costing 200 shells. It triggers the animator held in animClambell.
+    /// Seabiscuit has one tier costing 200 shells.
     /// </summary>
     public void UpgradeSeabiscuit()
     {
         if (seabiscuitUpgradeCurrentLevel == 0 && Resources.shells >= 200)
         {
-            animClambell.SetTrigger("upgrade");
+            animSeabiscuit.SetTrigger("upgrade");
             collectionPFX.transform.position = seabiscuit.transform.position;
             collectionPFX.SetActive(true);
             speaker.PlayOneShot (unlockSFX);
@@ -1880,8 +1880,7 @@ public class UpgradeManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Axie's reveal plays two sounds at once and triggers the sing animation. It also enables the
-    /// leo object.
+    /// Axie's reveal plays two sounds at once and triggers the sing animation.
     /// </summary>
     IEnumerator AxieScreenShake()
     {
@@ -1898,7 +1897,6 @@ public class UpgradeManager : MonoBehaviour
             yayAxie.gameObject.SetActive(true);
             speaker.PlayOneShot(newPetSFX);
             speaker.PlayOneShot(axieSingSFX);
-            leo.SetActive(true);
             AxieBehaviour.instance.axieTrue = true;
             animAxie.SetTrigger("sing");
             yield return null;

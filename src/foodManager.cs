@@ -280,9 +280,7 @@ public class foodManager : MonoBehaviour
             speaker.PlayOneShot(eateat);
             speaker.PlayOneShot(shakeSFX);
             yield return new WaitForSeconds(1.5f);
-            // The goldfish shell is placed from the piranha food's position, times 3, not from the
-            // goldfish food.
-            gShell.transform.position = piranhaFood.transform.position * 3;
+            gShell.transform.position = goldfishFood.transform.position * 3;
             speaker.PlayOneShot(doneSFX);
             goldfishFood.SetActive(false);
             gARFood.SetActive(false);
@@ -310,8 +308,7 @@ public class foodManager : MonoBehaviour
             speaker.PlayOneShot(eateat);
             speaker.PlayOneShot(shakeSFX);
             yield return new WaitForSeconds(2);
-            // The shark shell is also placed from the piranha food's position times 3.
-            sShell.transform.position = piranhaFood.transform.position * 3;
+            sShell.transform.position = sharkFood.transform.position * 3;
             speaker.PlayOneShot(doneSFX);
             sharkFood.SetActive(false);
             sARFood.SetActive(false);
