@@ -86,6 +86,7 @@ public static partial class Scenes
         g.arFood = gARFood;
         g.shell = gShell;
         g.ball = ball;
+        g.anim = goldfish.AddComponent<Animator>();
         g.moveSpeed = 12;
         Wander(g, 8, 3);
 
@@ -103,6 +104,7 @@ public static partial class Scenes
         p.food = piranhaFood;
         p.arFood = pARFood;
         p.ball = ball;
+        p.anim = tako.AddComponent<Animator>();
         p.moveSpeed = 12;
         p.xPosMin = -8; p.xPosMax = 8; p.yPosMin = -3; p.yPosMax = 3; p.zPosMin = p.zPosMax = 10;
 
@@ -122,6 +124,7 @@ public static partial class Scenes
         s.arFood = sARFood;
         s.shell = sShell;
         s.ball = ball;
+        s.anim = evtetro.AddComponent<Animator>();
         s.moveSpeed = 12;
         s.xPosMin = -8; s.xPosMax = 8; s.yPosMin = -3; s.yPosMax = 3; s.zPosMin = s.zPosMax = 10;
 
