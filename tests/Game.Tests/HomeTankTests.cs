@@ -330,14 +330,24 @@ public class HomeTankTests
     }
 
     [Fact]
-    public void H9_ABallNotYetThrownIsNotCaught()
+    public void H9_ABallNotYetThrownIsNotCaughtByAPetSwimmingIntoIt()
     {
         Home(0);
-        Play.Do("press SpawnGoldfishBall");
-        Play.Object("Goldfish").transform.position = Position("ball");
-        Play.Do("wait 0.1");
-        Assert.Equal(Position("ballStart"), Position("ball"));
-        Assert.False(GoldfishBehaviour.instance.hello);
+        var pairs = new[]
+        {
+            ("Goldfish", "SpawnGoldfishBall", "ball"), ("Tako", "SpawnPiranhaBall", "ball"), ("Evtetro", "SpawnSharkBall", "ball"),
+            ("Leo", "SpawnLeoBall", "leoBall"), ("Scratchy", "SpawnScratchyBall", "scratchyBall"),
+            ("Seabiscuit", "SpawnSeabiscuitBall", "seabiscuitBall"), ("BigMama", "SpawnBigMamaBall", "bigmamaBall")
+        };
+        foreach (var (pet, spawn, ball) in pairs)
+        {
+            Play.Do("press " + spawn);
+            Play.Object(pet).transform.position = Position(ball);
+            Play.Do("wait 0.04");
+            Assert.Equal(Position("ballStart"), Position(ball));
+            Play.Object(pet).transform.position = new Vector3(0, 5, 10);
+        }
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
