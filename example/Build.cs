@@ -21,6 +21,14 @@ public static class Build
         return Obj(name, Vector3.zero, components);
     }
 
+    /// <summary>An object at its parent's position, parented to it, with components added in order.</summary>
+    public static GameObject Child(GameObject parent, string name, params Type[] components)
+    {
+        var go = Obj(name, parent.transform.position, components);
+        go.transform.SetParent(parent.transform);
+        return go;
+    }
+
     /// <summary>An object holding one script, returned for wiring.</summary>
     public static T Script<T>(string name, Vector3 position = default(Vector3)) where T : Component
     {

@@ -491,8 +491,8 @@ static class HomeParts
 {
     public static GameObject Child(string name, GameObject parent, Vector3 local, bool active)
     {
-        var go = Build.Obj(name, parent.transform.TransformPoint(local));
-        go.transform.SetParent(parent.transform);
+        var go = Build.Child(parent, name);
+        go.transform.localPosition = local;
         go.SetActive(active);
         return go;
     }

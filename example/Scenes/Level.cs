@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using static Build;
 
 public static partial class Scenes
 {
@@ -293,13 +294,6 @@ public static partial class Scenes
         manager.enemyVisuals.SetActive(false);
 
         Build.Placeholders();
-
-        GameObject Child(GameObject parent, string name, params Type[] types)
-        {
-            var go = Build.Obj(name, parent.transform.position, types);
-            go.transform.SetParent(parent.transform);
-            return go;
-        }
 
         GameObject[] FoodPool(string name, int count, string tag, int value)
         {

@@ -112,7 +112,7 @@ namespace UnityEngine
             if (!GetMouseButtonDown(0) && !touchedDown) return;
             var point = GetMouseButtonDown(0) || touchList.Count == 0 ? mousePosition : (Vector3)touchList[0].position;
             var cam = Camera.main;
-            if (cam is null || !cam) return;
+            if (!cam) return;
             if (Physics.Raycast(cam.ScreenPointToRay(point), out RaycastHit hit, float.PositiveInfinity))
             {
                 Engine.Broadcast(hit.collider.gameObject, "OnMouseDown", null, true);

@@ -15,11 +15,6 @@ public class HomeTankTests
         Play.Do("wait 0.1");
     }
 
-    static string Text(string name)
-    {
-        return Play.Object(name).GetComponent<Text>().text;
-    }
-
     static string Pref(string key)
     {
         return Play.Do("prefs " + key).Trim();
@@ -85,14 +80,14 @@ public class HomeTankTests
     public void H2_AnUpgradeSpendsShellsSavesTheLevelAndShowsTheNewCount()
     {
         Home(100);
-        Assert.Equal("100", Text("shellCount"));
+        Assert.Equal("100", Play.Text("shellCount"));
         Play.Do("press UpgradeGoldfish");
         Assert.Equal("goldfishUpgradeLevel: 1", Pref("goldfishUpgradeLevel"));
-        Assert.Equal("85", Text("shellCount"));
+        Assert.Equal("85", Play.Text("shellCount"));
         Assert.True(Play.Active("goldfishUpgradeCost1") && !Play.Active("goldfishUpgradeCost"));
         Play.Do("wait 0.1", "press UpgradeGoldfish");
         Assert.Equal("goldfishUpgradeLevel: 2", Pref("goldfishUpgradeLevel"));
-        Assert.Equal("55", Text("shellCount"));
+        Assert.Equal("55", Play.Text("shellCount"));
         Assert.False(Play.Active("notEnoughText"));
         Assert.Empty(Engine.Errors);
     }
@@ -105,7 +100,7 @@ public class HomeTankTests
         Assert.True(Play.Active("notEnoughText"));
         Assert.Equal("goldfishUpgradeLevel: 0", Pref("goldfishUpgradeLevel"));
         Assert.Equal(10, Resources.shells);
-        Assert.Equal("10", Text("shellCount"));
+        Assert.Equal("10", Play.Text("shellCount"));
     }
 
     [Fact]
@@ -114,7 +109,7 @@ public class HomeTankTests
         Home(1000);
         Play.Do("press UpgradeDamage", "wait 0.1", "press UpgradeDamage");
         Assert.Equal("damageUpgradeLevel: 1", Pref("damageUpgradeLevel"));
-        Assert.Equal("800", Text("shellCount"));
+        Assert.Equal("800", Play.Text("shellCount"));
         Assert.True(Play.Active("notEnoughText"));
     }
 
@@ -138,7 +133,7 @@ public class HomeTankTests
             Play.Do("press " + method);
             shells -= cost;
             Assert.Equal(key + ": 1", Pref(key));
-            Assert.Equal(shells.ToString(), Text("shellCount"));
+            Assert.Equal(shells.ToString(), Play.Text("shellCount"));
         }
         Assert.False(Play.Active("notEnoughText"));
         Assert.Empty(Engine.Errors);
@@ -162,7 +157,7 @@ public class HomeTankTests
         Assert.True(Play.Active("scratchyLockedMenu"));
         Assert.Equal(Position("scratchyPos"), Position("Main Camera"));
         Play.Do("press UnlockScratchy");
-        Assert.Equal("20", Text("shellCount"));
+        Assert.Equal("20", Play.Text("shellCount"));
         Assert.False(Play.Active("scratchyLockedMenu") || Play.Active("blackScratchy"));
         Assert.Equal("scratchyActive: 0", Pref("scratchyActive"));
         Play.Do("wait 0.6");
@@ -312,7 +307,7 @@ public class HomeTankTests
         Assert.False(Play.Active("gShell"));
         Assert.True(Play.Active("gShellEffect"));
         Assert.Equal(8, Resources.shells);
-        Assert.Equal("8", Text("shellCount"));
+        Assert.Equal("8", Play.Text("shellCount"));
         Assert.Equal("shells: 8", Pref("shells"));
         Assert.Empty(Engine.Errors);
     }
@@ -427,8 +422,8 @@ public class HomeTankTests
         PlayerPrefs.SetInt("leoActive", 1);
         Resources.shells = 42;
         Play.Do("wait 0.1");
-        Assert.Equal("42", Text("displayShells"));
-        Assert.Equal("0", Text("displayCrystals"));
+        Assert.Equal("42", Play.Text("displayShells"));
+        Assert.Equal("0", Play.Text("displayCrystals"));
         Assert.True(Play.Active("leo"));
         Assert.False(Play.Active("scratchy") || Play.Active("axie"));
         Play.Do("press OpenMenu");
@@ -499,7 +494,7 @@ public class HomeTankTests
         Assert.True(Play.Active("changeNameField"));
         Play.Object("typedName").GetComponent<Text>().text = "Nemo";
         Play.Do("press FinishType");
-        Assert.Equal("Nemo", Text("nameText"));
+        Assert.Equal("Nemo", Play.Text("nameText"));
         Assert.False(Play.Active("changeNameField"));
     }
 

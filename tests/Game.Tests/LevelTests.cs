@@ -30,11 +30,6 @@ public class LevelTests
         Play.Do("wait 0.1");
     }
 
-    static string Text(string name)
-    {
-        return Play.Object(name).GetComponent<Text>().text;
-    }
-
     static int Count(string pool)
     {
         return Engine.Objects.Count(o => o.name.StartsWith(pool + "[") && o.activeInHierarchy);
@@ -83,7 +78,7 @@ public class LevelTests
         Assert.True(Play.Active("Seabiscuit") && Play.Active("Timmy"));
         Assert.All(new[] { "BigMomma", "Scratchy", "Eugene", "Axie", "Leo", "Clambell" }, p => Assert.False(Play.Active(p)));
         Play.Do("wait 1");
-        Assert.Equal("$100", Text("coinText"));
+        Assert.Equal("$100", Play.Text("coinText"));
         Assert.False(Play.Active("endGameScreen"));
         Assert.False(Play.Active("CaliMari[0]"));
         Assert.Empty(Engine.Errors);
@@ -98,12 +93,12 @@ public class LevelTests
         Assert.True(Play.Active("Food[0]"));
         Assert.Equal(5.5f, Play.Object("Food[0]").transform.position.y, 2);
         Assert.Equal(8, Resources.coins);
-        Assert.Equal("-$2", Text("coinPopUp[0]"));
+        Assert.Equal("-$2", Play.Text("coinPopUp[0]"));
         Play.Do("wait 0.5", "tap FoodSpawner", "wait 0.5", "tap FoodSpawner", "wait 0.5", "tap FoodSpawner");
         Assert.Equal(3, Count("Food"));
         Assert.Equal(4, Resources.coins);
         Play.Do("wait 1");
-        Assert.Equal("$4", Text("coinText"));
+        Assert.Equal("$4", Play.Text("coinText"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -143,7 +138,7 @@ public class LevelTests
         Resources.coins = 2;
         Play.Do("wait 8");
         Assert.Equal(0, Count("Food"));
-        Assert.Equal("0/3", Text("popCountText[0]"));
+        Assert.Equal("0/3", Play.Text("popCountText[0]"));
         Play.Do("tap FoodSpawner");
         Assert.Equal(1, Count("Food"));
         Assert.Empty(Engine.Errors);
@@ -161,7 +156,7 @@ public class LevelTests
             if (second++ % 8 == 0) Play.Do("tap FoodSpawner");
         }));
         Assert.Contains(Engine.Objects, o => o.name.StartsWith("Goldfish[") && o.CompareTag("GoldfishMedium"));
-        Assert.Equal("2/10", Text("popCountText[1]"));
+        Assert.Equal("2/10", Play.Text("popCountText[1]"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -174,9 +169,9 @@ public class LevelTests
         Assert.Equal("GoldfishSmall", Play.Object("Goldfish[0]").tag);
         Play.Do("wait 1");
         Assert.Equal("Dead", Play.Object("Goldfish[0]").tag);
-        Assert.Equal("0/10", Text("popCountText[1]"));
+        Assert.Equal("0/10", Play.Text("popCountText[1]"));
         Assert.True(Play.Active("endGameScreen"));
-        Assert.Equal("Score 0", Text("scoreText"));
+        Assert.Equal("Score 0", Play.Text("scoreText"));
         Play.Do("wait 6");
         Assert.False(Play.Active("Goldfish[0]"));
         Assert.Empty(Engine.Errors);
@@ -192,8 +187,8 @@ public class LevelTests
         Assert.Equal(new Vector3(8.6f, 2.5f, 0), Play.Object("Piranha[0]").transform.position);
         Assert.Equal(25, Resources.coins);
         Play.Do("wait 1.1");
-        Assert.Equal("$25", Text("coinText"));
-        Assert.Equal(new[] { "3/10", "1/5", "1/2" }, new[] { 1, 2, 3 }.Select(i => Text("popCountText[" + i + "]")));
+        Assert.Equal("$25", Play.Text("coinText"));
+        Assert.Equal(new[] { "3/10", "1/5", "1/2" }, new[] { 1, 2, 3 }.Select(i => Play.Text("popCountText[" + i + "]")));
         Assert.Empty(Engine.Errors);
     }
 
@@ -229,10 +224,10 @@ public class LevelTests
     {
         Level(350, ("goldfishHungerRate", 1f), ("damageUpgradeLevel", 3));
         Play.Do("press PurchasePiranha", "press PurchaseShark");
-        Assert.True(Until(() => Text("popCountText[1]") == "1/10", 20, () => Defend()));
-        Assert.Equal("1/5", Text("popCountText[2]"));
-        Assert.True(Until(() => Text("popCountText[2]") == "0/5", 20, () => Defend()));
-        Assert.Equal("1/2", Text("popCountText[3]"));
+        Assert.True(Until(() => Play.Text("popCountText[1]") == "1/10", 20, () => Defend()));
+        Assert.Equal("1/5", Play.Text("popCountText[2]"));
+        Assert.True(Until(() => Play.Text("popCountText[2]") == "0/5", 20, () => Defend()));
+        Assert.Equal("1/2", Play.Text("popCountText[3]"));
         Assert.Equal(1, Count("Goldfish"));
         Assert.Empty(Engine.Errors);
     }
@@ -249,9 +244,9 @@ public class LevelTests
         Play.Do("wait 1");
         Assert.False(Play.Active("GoldCoin[0]"));
         Assert.Equal(50, Resources.coins);
-        Assert.Equal("+$50", Text("coinPopUp[0]"));
+        Assert.Equal("+$50", Play.Text("coinPopUp[0]"));
         Play.Do("wait 1");
-        Assert.Equal("$50", Text("coinText"));
+        Assert.Equal("$50", Play.Text("coinText"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -332,8 +327,8 @@ public class LevelTests
         Level(0, ("clambellSelected", 1), ("clambellDropRate", 2f), ("goldfishHungerRate", 4f));
         Resources.shells = 10;
         EarnWithClambellAndEnd(5);
-        Assert.Equal("*: 2", Text("shellEarntText"));
-        Assert.Equal("Score 250", Text("scoreText"));
+        Assert.Equal("*: 2", Play.Text("shellEarntText"));
+        Assert.Equal("Score 250", Play.Text("scoreText"));
         Assert.Equal(12, Resources.shells);
         Assert.Equal(12, PlayerPrefs.GetInt("shells"));
         Assert.Equal(250, PlayerPrefs.GetInt("highScore1"));
@@ -342,7 +337,7 @@ public class LevelTests
 
         SceneManager.LoadNow(2);
         EarnWithClambellAndEnd(2);
-        Assert.Equal("Score 100", Text("scoreText"));
+        Assert.Equal("Score 100", Play.Text("scoreText"));
         Assert.Equal(13, PlayerPrefs.GetInt("shells"));
         Assert.Equal(new[] { 250, 100, 0 }, new[] { 1, 2, 3 }.Select(i => PlayerPrefs.GetInt("highScore" + i)));
         Assert.Empty(Engine.Errors);
@@ -353,7 +348,7 @@ public class LevelTests
     {
         Level(0, ("clambellSelected", 1), ("timmySelected", 1), ("timmyUpgradeLevel", 1), ("clambellDropRate", 2f), ("goldfishHungerRate", 4f));
         EarnWithClambellAndEnd(5);
-        Assert.Equal("*: 3", Text("shellEarntText"));
+        Assert.Equal("*: 3", Play.Text("shellEarntText"));
         Assert.Equal(3, PlayerPrefs.GetInt("shells"));
         Assert.Empty(Engine.Errors);
     }
@@ -367,7 +362,7 @@ public class LevelTests
         Assert.True(Play.Active("Goldfish[2]") && Play.Active("Food[0]"));
         Play.Do("wait 5");
         Assert.True(Play.Active("Goldfish[3]"));
-        Assert.Equal("4/10", Text("popCountText[1]"));
+        Assert.Equal("4/10", Play.Text("popCountText[1]"));
         Assert.True(Play.Active("Food[0]"));
         Assert.Equal(0, Resources.coins);
         Assert.Empty(Engine.Errors);
@@ -390,7 +385,7 @@ public class LevelTests
         Play.Do("press PurchasePiranha");
         Assert.True(Until(() => Resources.coins > 0, 20));
         Assert.Equal(50, Resources.coins);
-        Assert.Equal("$0", Text("coinText"));
+        Assert.Equal("$0", Play.Text("coinText"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -402,7 +397,7 @@ public class LevelTests
         Play.Do("press PurchasePiranha");
         Assert.True(Until(() => Resources.coins > 0, 20));
         Assert.Equal(75, Resources.coins);
-        Assert.Equal("+$75", Text("coinPopUp[0]"));
+        Assert.Equal("+$75", Play.Text("coinPopUp[0]"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -453,7 +448,7 @@ public class LevelTests
         Assert.True(Until(() => Play.Active("ClamOpen"), 4));
         Play.Do("tap Clambell");
         Assert.Equal(50, Resources.coins);
-        Assert.Equal("+$50", Text("coinPopUp[0]"));
+        Assert.Equal("+$50", Play.Text("coinPopUp[0]"));
         Assert.True(Play.Active("ClamClosed"));
         Assert.False(Play.Active("ClamOpen"));
         Assert.Empty(Engine.Errors);
@@ -513,13 +508,13 @@ public class LevelTests
     {
         Level(100);
         Play.Do("wait 1");
-        Assert.Equal(new[] { "0/3", "2/10", "0/5", "0/2" }, Enumerable.Range(0, 4).Select(i => Text("popCountText[" + i + "]")));
+        Assert.Equal(new[] { "0/3", "2/10", "0/5", "0/2" }, Enumerable.Range(0, 4).Select(i => Play.Text("popCountText[" + i + "]")));
         Play.Do("press PurchaseGoldfish", "tap FoodSpawner", "wait 0.5");
-        Assert.Equal("1/3", Text("popCountText[0]"));
-        Assert.Equal("3/10", Text("popCountText[1]"));
-        Assert.InRange(int.Parse(Text("coinText").Substring(1)), 74, 99);
+        Assert.Equal("1/3", Play.Text("popCountText[0]"));
+        Assert.Equal("3/10", Play.Text("popCountText[1]"));
+        Assert.InRange(int.Parse(Play.Text("coinText").Substring(1)), 74, 99);
         Play.Do("wait 0.6");
-        Assert.Equal("$73", Text("coinText"));
+        Assert.Equal("$73", Play.Text("coinText"));
         Assert.Empty(Engine.Errors);
     }
 }

@@ -14,11 +14,6 @@ public class PetSelectionTests
         Play.Do("wait 0.1");
     }
 
-    static string Text(string name)
-    {
-        return Play.Object(name).GetComponent<Text>().text;
-    }
-
     [Fact]
     public void UpToTwoPetsCanBeChosenAndLockedOnesShowLocked()
     {
@@ -29,12 +24,12 @@ public class PetSelectionTests
         Play.Do("press SelectedPet 0", "press SelectedPet 2");
         Assert.True(Play.Active("BigMommaLeft"));
         Assert.True(Play.Active("ScratchyRight"));
-        Assert.Equal("Big Mama\n\nOccasionally spawns a new Goldfish", Text("petDescriptionLeft"));
-        Assert.Equal("Scratchy\n\nHelps fight off enemies to protect your fish.", Text("petDescriptionRight"));
+        Assert.Equal("Big Mama\n\nOccasionally spawns a new Goldfish", Play.Text("petDescriptionLeft"));
+        Assert.Equal("Scratchy\n\nHelps fight off enemies to protect your fish.", Play.Text("petDescriptionRight"));
         Play.Do("press SelectedPet 5");
         Assert.False(Play.Active("LeoLeft"));
         Assert.False(Play.Active("LeoRight"));
-        Assert.StartsWith("Scratchy", Text("petDescriptionRight"));
+        Assert.StartsWith("Scratchy", Play.Text("petDescriptionRight"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -47,7 +42,7 @@ public class PetSelectionTests
         Play.Do("press SelectedPet 5");
         Assert.True(Play.Active("LeoLeft"));
         Assert.True(Play.Active("ScratchyRight"));
-        Assert.StartsWith("Leo", Text("petDescriptionLeft"));
+        Assert.StartsWith("Leo", Play.Text("petDescriptionLeft"));
         Assert.Empty(Engine.Errors);
     }
 

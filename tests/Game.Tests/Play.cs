@@ -25,6 +25,12 @@ public static class Play
         return Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy) ?? Engine.Objects.FirstOrDefault(o => o.name == name);
     }
 
+    /// <summary>What the named object's Text shows.</summary>
+    public static string Text(string name)
+    {
+        return Object(name).GetComponent<UnityEngine.UI.Text>().text;
+    }
+
     public static bool Active(string name)
     {
         var go = Object(name);
