@@ -58,6 +58,9 @@ public static class Host
                 if (args.Length == 1) return Press(args[0], null);
                 if (args.Length == 2 && int.TryParse(args[1], out var n)) return Press(args[0], n);
                 break;
+            case "type":
+                if (args.Length >= 2) return Type(args[0], string.Join(" ", args.Skip(1)));
+                break;
             case "show":
                 return Show();
             case "active":
@@ -87,6 +90,15 @@ public static class Host
         Input.AddTouch(new Vector2(screen.x, screen.y), TouchPhase.Began);
         Engine.Step();
         Input.SetMouseButton(0, false);
+        return "";
+    }
+
+    /// <summary>Sets the text of the active Text object, as typing into the field does.</summary>
+    public static string Type(string name, string text)
+    {
+        var field = Find(name, true)?.GetComponent<Text>();
+        if (field == null) return "no active Text named " + name + "\n";
+        field.text = text;
         return "";
     }
 

@@ -138,17 +138,15 @@ public class tutorialManager : MonoBehaviour
 
             case 3:
 
-                yield return new WaitForSeconds(2);
-                // Cleared after the delay, so an externalReady call made during those 2 seconds is
-                // dropped.
                 exReady = false;
+                yield return new WaitForSeconds(2);
                 yield return new WaitUntil(() => (exReady == true));
                 nextLine();
                 break;
 
             case 4:
-                yield return new WaitForSeconds(2);
                 exReady = false;
+                yield return new WaitForSeconds(2);
                 yield return new WaitUntil(() => (exReady == true));
                 nextLine();
                 break;

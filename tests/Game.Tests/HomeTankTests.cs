@@ -492,9 +492,8 @@ public class HomeTankTests
         Assert.False(Play.Active("changeNameField"));
         Play.Do("press ChangeNameOpen");
         Assert.True(Play.Active("changeNameField"));
-        Play.Object("typedName").GetComponent<Text>().text = "Nemo";
-        Play.Do("press FinishType");
-        Assert.Equal("Nemo", Play.Text("nameText"));
+        Play.Do("type typedName Nemo", "press FinishType");
+        Assert.Contains("nameText: Nemo\n", Play.Do("show"));
         Assert.False(Play.Active("changeNameField"));
     }
 

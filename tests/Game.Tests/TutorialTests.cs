@@ -24,7 +24,7 @@ public class TutorialTests
         Play.Do("tap tapContinue");
     }
 
-    /// <summary>From the first line to "Tap the screen to drop food.", past the two seconds that drop an early feed.</summary>
+    /// <summary>From the first line to "Tap the screen to drop food.", and past its two seconds.</summary>
     static void ToFeeding()
     {
         Play.From(6);
@@ -100,6 +100,19 @@ public class TutorialTests
         Assert.False(Play.Active("GoldfishSmall"));
         Assert.True(Play.Active("growEffect[0]"));
         Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void AFeedEatenInsideTheFirstTwoSecondsStillCountsAndTheTutorialGoesOnToCoins()
+    {
+        Play.From(6);
+        Continue();
+        Continue();
+        Play.Do("tap tutorialFoodSpawner", "wait 3");
+        Assert.Equal("Keep feeding your fish to keep them alive.", Line);
+        Play.Do("tap tutorialFoodSpawner", "wait 3");
+        Continue();
+        Assert.StartsWith("When your goldfish grow bigger", Line);
     }
 
     [Fact]
