@@ -109,15 +109,15 @@ public class coinController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The normal path adds coins directly without the display popup; the bonus path credits
-	/// through AddScore, which adjusts Resources and shows the popup.
+	/// Both paths credit through AddScore, which adjusts Resources and shows the popup; the bonus
+	/// path credits 1.5 times the value.
 	/// </summary>
 	public void collected () {
 
 		//handles how coins are added normally or with bonus
 		if (levelManager.eugeneBonus == false) {
 
-			Resources.coinAdjust (value);
+			coinDisplay.SendMessage ("AddScore", value);
 			levelManager.coinsEarnt = value + levelManager.coinsEarnt;
 		} else {
 

@@ -81,9 +81,6 @@ public class foodSpawner : MonoBehaviour {
 
 						foodPlacement (lvl1FoodArray[index]);
 						levelManager.foodCount++;
-						// Level 1 charges through the display, which also adjusts Resources;
-						// levels 2 and 3 adjust Resources directly with no popup or display
-						// change.
 						coinDisplay.SendMessage ("AddScore", -2);
 						break;
 
@@ -99,7 +96,7 @@ public class foodSpawner : MonoBehaviour {
 
 						foodPlacement (lvl2FoodArray[index]);
 						levelManager.foodCount++;
-						Resources.coinAdjust (-5);
+						coinDisplay.SendMessage ("AddScore", -5);
 						break;
 					}
 				}
@@ -113,7 +110,7 @@ public class foodSpawner : MonoBehaviour {
 
 						foodPlacement (lvl3FoodArray[index]);
 						levelManager.foodCount++;
-						Resources.coinAdjust (-5);
+						coinDisplay.SendMessage ("AddScore", -5);
 						break;
 					}
 				}

@@ -363,7 +363,7 @@ public class guppyAI : MonoBehaviour
         droppingCoins = false;
         StopCoroutine(wander());
         StopCoroutine(coinDrop());
-        levelManager.goldfishCount--;
+        if (isAlive) {levelManager.goldfishCount--;}
 
         // Uses the first idle pooled effect. If all are busy, no effect is shown.
         for (int i = 0; i < deathEffectArray.Length; i++)
@@ -381,7 +381,7 @@ public class guppyAI : MonoBehaviour
 
     public void poisoned()
     {
-        death();
+        if (isAlive) {death();}
     }
 
     void deathSequence()

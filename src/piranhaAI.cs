@@ -286,10 +286,10 @@ public class piranhaAI : MonoBehaviour
     public void eaten()
     {
         gameObject.tag = "Dead";
+        if (isAlive) {levelManager.piranhaCount--;}
         isAlive = false;
         StopCoroutine(wander());
         StopCoroutine(coinDrop());
-        levelManager.piranhaCount--;
 
         for (int i = 0; i < deathEffectArray.Length; i++)
         {

@@ -21,6 +21,7 @@ public class sceneFade : MonoBehaviour {
 	/// </summary>
 	public IEnumerator fadeOutTrigger(int sceneNum)
 	{
+		Time.timeScale = 1;
 		print (1);
 		fadeOut.SetActive (true);
 		print (2);

@@ -119,6 +119,7 @@ public class seabiscuitAI : MonoBehaviour
 				if (!foodArraylvl1 [i].gameObject.activeSelf) {
 					foodArraylvl1 [i].position = foodSpawn.position;
 					foodArraylvl1 [i].gameObject.SetActive (true);
+					levelManager.foodCount++;
 					foodDropped++;
 					if (foodDropped >= targetFood) {
 						break;
@@ -131,6 +132,7 @@ public class seabiscuitAI : MonoBehaviour
 				if (!foodArraylvl2 [i].gameObject.activeSelf) {
 					foodArraylvl2 [i].position = foodSpawn.position;
 					foodArraylvl2[i].gameObject.SetActive(true);
+					levelManager.foodCount++;
 					foodDropped++;
 					if (foodDropped >= targetFood) {
 						break;

@@ -286,10 +286,10 @@ public class sharkAI : MonoBehaviour
     public void eaten()
     {
         gameObject.tag = "Dead";
+        if (isAlive) {levelManager.sharkCount--;}
         isAlive = false;
         StopCoroutine(wander());
         StopCoroutine(coinDrop());
-        levelManager.sharkCount--;
 
         for (int i = 0; i < deathEffectArray.Length; i++)
         {

@@ -1,4 +1,4 @@
-// Tests of the level (scene 2): its jobs L1-L15 as a player drives them, the rules they rest on, and the mends of issue 5.
+// Tests of the level (scene 2): its jobs L1-L15 as a player drives them, the rules they rest on, and the mends of issues 5 and 10.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -280,6 +280,18 @@ public class LevelTests
         Assert.Empty(Engine.Errors);
     }
 
+    // L7, L9, mend: a goldfish dead of hunger that Cali Mari eats is not counted dead again.
+    [Fact]
+    public void CaliMariEatingADeadGoldfishDoesNotCountItAgain()
+    {
+        Level(500, ("goldfishHungerRate", 5.5f));
+        Play.Do("press PurchaseShark", "press PurchaseShark", "wait 20");
+        Assert.False(Play.Active("Goldfish[0]"));
+        Assert.Equal("0/10", Play.Text("popCountText[1]"));
+        Assert.False(Play.Active("endGameScreen"));
+        Assert.All(Engine.Errors, e => Assert.Equal("SendMessage eaten has no receiver!", e));
+    }
+
     // L7, mend: the catfish carries the one tag that taps, Scratchy and mudballs all use.
     [Fact]
     public void TheCatfishIsHurtByTaps()
@@ -368,6 +380,18 @@ public class LevelTests
         Assert.Empty(Engine.Errors);
     }
 
+    // L10, L15, mend: Seabiscuit's food counts towards the food cap.
+    [Fact]
+    public void SeabiscuitsFoodCountsTowardsTheFoodCap()
+    {
+        Level(10, ("seabiscuitSelected", 1));
+        Play.Do("tap FoodSpawner", "wait 0.5", "tap FoodSpawner", "wait 0.5", "tap FoodSpawner");
+        Assert.Equal(3, Count("Food"));
+        Assert.Equal("3/3", Play.Text("popCountText[0]"));
+        Assert.Equal(6, Resources.coins);
+        Assert.Empty(Engine.Errors);
+    }
+
     [Fact]
     public void ScratchyHitsCaliMariSoFewerTapsBeatIt()
     {
@@ -385,7 +409,18 @@ public class LevelTests
         Play.Do("press PurchasePiranha");
         Assert.True(Until(() => Resources.coins > 0, 20));
         Assert.Equal(50, Resources.coins);
-        Assert.Equal("$0", Play.Text("coinText"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    // L10, L2, mend: Eugene's pickups and level 2 food go through the counter, so it ends on the purse.
+    [Fact]
+    public void WithEugeneAndLevelTwoFoodTheCounterEndsOnThePurse()
+    {
+        Level(105, ("eugeneSelected", 1), ("foodUpgradeLevel", 1));
+        Play.Do("press PurchasePiranha", "tap FoodSpawner");
+        Assert.True(Until(() => Resources.coins > 0, 20));
+        Play.Do("wait 1.1");
+        Assert.Equal("$50", Play.Text("coinText"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -483,6 +518,22 @@ public class LevelTests
             Play.Do("wait 1.1");
             Assert.Equal(scene, PlayerPrefs.GetInt("nextScene"));
             Assert.Equal(4, SceneManager.current);
+        }
+        Assert.Empty(Engine.Errors);
+    }
+
+    // L14, mend: every leave resets time, so leaving from the pause menu gets past the loading screen.
+    [Fact]
+    public void EachLeavingButtonArrivesInItsSceneFromThePauseMenu()
+    {
+        foreach (var (button, scene) in new[] { ("MainMenu", 1), ("Restart", 5), ("OpenMainGame", 5), ("OpenTrophyRoom", 3) })
+        {
+            Level(0);
+            Play.Do("press GamePause", "press " + button, "wait 1.1");
+            Assert.Equal(4, SceneManager.current);
+            BootTests.RunUntilScene(scene);
+            Assert.Equal(scene, SceneManager.current);
+            Assert.Equal(1, Time.timeScale);
         }
         Assert.Empty(Engine.Errors);
     }
