@@ -19,10 +19,6 @@ public class AR_Manager : MonoBehaviour
         displayShells.text = Resources.shells.ToString();
     }
 
-    /// <summary>
-    /// Called from Shell.OnMouseDown. Credits Shell.instance, the shell whose Start ran last, and
-    /// shellAdjust also saves the new total.
-    /// </summary>
     public void UpdateShells()
     {
         Resources.shellAdjust(Shell.instance.shellAdded);

@@ -27,6 +27,7 @@ public class Shell : MonoBehaviour
 
     void OnMouseDown()
     {
+        instance = this;
         // Count the shell before hiding it; deactivating self stops this object's updates.
         AR_Manager.instance.UpdateShells();
         UpgradeManager.instance.speaker.PlayOneShot(UpgradeManager.instance.shellSFX);

@@ -1640,8 +1640,7 @@ public class UpgradeManager : MonoBehaviour
     /// </summary>
     public void UnlockWedgie()
     {
-        // Costs 50 shells. The on-screen shell count is not refreshed here, so it updates only on
-        // the next write to displayShells.
+        // Costs 50 shells.
         if (Resources.shells >= 50)
         {
             clownfishUnlocked = 1;
@@ -1652,6 +1651,7 @@ public class UpgradeManager : MonoBehaviour
             clownfishNo.gameObject.SetActive(false);
             clownfishYes.gameObject.SetActive(true);
             Resources.shells -= 50;
+            AR_Manager.instance.displayShells.text = Resources.shells.ToString();
             wedgeTicked.gameObject.SetActive(true);
             wedgeUnlockButton.gameObject.SetActive(false);
         }
@@ -1676,6 +1676,7 @@ public class UpgradeManager : MonoBehaviour
             cheddarNo.gameObject.SetActive(false);
             cheddarYes.gameObject.SetActive(true);
             Resources.shells -= 300;
+            AR_Manager.instance.displayShells.text = Resources.shells.ToString();
             cheddarTicked.gameObject.SetActive(true);
             cheddarUnlockButton.gameObject.SetActive(false);
         }
@@ -1686,7 +1687,7 @@ public class UpgradeManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Costs 50 shells. The shell display is not refreshed here either.
+    /// Costs 50 shells.
     /// </summary>
     public void UnlockClambell()
     {
@@ -1695,6 +1696,7 @@ public class UpgradeManager : MonoBehaviour
             speaker.PlayOneShot(unlockSFX);
             StartCoroutine("ClambellScreenShake");
             Resources.shells -= 50;
+            AR_Manager.instance.displayShells.text = Resources.shells.ToString();
         }
         else
         {

@@ -9,7 +9,7 @@ public static partial class Scenes
 {
     /// <summary>
     /// The main camera sits at the origin looking along +z (the pet Close methods put it back there);
-    /// the tank lies ahead at z 10, its floor (tag "Stop") at y -5, the thrown balls start at z 4,
+    /// the tank lies ahead at z 10, its floor (tag "Stop") at y -5, most thrown balls start at z 4,
     /// and the fed fish leave their shells at three times their food's position, deep in the tank.
     /// </summary>
     public static void HomeTank()
@@ -33,6 +33,10 @@ public static partial class Scenes
         var floor = Build.Obj("floor", new Vector3(0, -5.5f, 12));
         floor.tag = "Stop";
         Build.Box(floor, new Vector3(40, 1, 40));
+        // The AR view's plane, as on a device: it shows with ARCam, so TurnOnAR does not hide it.
+        var arPlane = Child("ARPlane", arCam, new Vector3(0, -5.5f, 12), true);
+        arPlane.tag = "Stop";
+        Build.Box(arPlane, new Vector3(40, 1, 40));
         var background = Build.Obj("background", new Vector3(0, 0, 40), typeof(MeshRenderer), typeof(tempScript1));
         background.GetComponent<tempScript1>().rotspeed = 10;
         Build.Obj("titleFish", new Vector3(0, 5, 20), typeof(tempMainMenu));
@@ -43,6 +47,8 @@ public static partial class Scenes
         firstMove.tag = "First Move";
         Build.Sphere(firstMove, 0.3f);
         var arFirstMove = Build.Obj("ARFirstMove", new Vector3(0, -1, 5)).transform;
+        arFirstMove.tag = "First Move";
+        Build.Sphere(arFirstMove.gameObject, 0.3f);
         var ballStart = Build.Obj("ballStart", new Vector3(0, -3, 4)).transform;
         var arBallStart = Build.Obj("ARBallStart", new Vector3(0, -3, 2)).transform;
         var throwTarget = Build.Obj("throwTarget", new Vector3(0, 0, 10));
@@ -256,12 +262,14 @@ public static partial class Scenes
         ThrowScript(scratchyBall.GetComponent<Scratchy_ThrowBall>(), scratchyBall, throwTarget, Child("scratchyNose", scratchy, new Vector3(0, 0, 0.5f), true), Menu("scratchyYay"), mainCam, throwPFX, ballStart, arBallStart, speaker, 20);
         ThrowScript(leoBall.GetComponent<Leo_Throwball>(), leoBall, throwTarget, Child("leoNose", leo, new Vector3(0, 0, 0.5f), true), Menu("leoYay"), mainCam, throwPFX, ballStart, arBallStart, speaker, 20);
         ThrowScript(seabiscuitBall.GetComponent<Seabiscuit_Throwball>(), seabiscuitBall, throwTarget, Child("seabiscuitNose", seabiscuit, new Vector3(0, 0, 0.5f), true), Menu("seabiscuitYay"), mainCam, throwPFX, ballStart, arBallStart, speaker, 20);
-        // Eugene's and Clambell's balls fly straight along their aim, so each aim is set from the
-        // ball's start toward the pet.
-        var eugeneAim = Build.Obj("eugeneAim", eugene.transform.position - ballStart.position);
-        ThrowScript(eugeneBall.GetComponent<Eugene_ThrowBall>(), eugeneBall, eugeneAim, Child("eugeneNose", eugene, new Vector3(0, 0, 0.5f), true), Menu("eugeneYay"), mainCam, throwPFX, ballStart, arBallStart, speaker, 0);
-        var clambellAim = Build.Obj("clambellAim", clambell.transform.position - ballStart.position);
-        var ct = ThrowScript(clambellBall.GetComponent<Clambell_ThrowBall>(), clambellBall, clambellAim, Child("clambellNose", clambell, Vector3.zero, true), Menu("clambellYay"), mainCam, throwPFX, ballStart, arBallStart, speaker, 0);
+        // Eugene's and Clambell's balls spin about the vertical while they wait and fly straight along
+        // their aim in their own axes, so each starts straight above its pet and aims straight down.
+        var eugeneAim = Build.Obj("eugeneAim", Vector3.down);
+        var eugeneBallStart = Mark("eugeneBallStart", eugene.transform.position + new Vector3(0, 4, 0));
+        ThrowScript(eugeneBall.GetComponent<Eugene_ThrowBall>(), eugeneBall, eugeneAim, Child("eugeneNose", eugene, new Vector3(0, 0, 0.5f), true), Menu("eugeneYay"), mainCam, throwPFX, eugeneBallStart, eugeneBallStart, speaker, 0);
+        var clambellAim = Build.Obj("clambellAim", Vector3.down);
+        var clambellBallStart = Mark("clambellBallStart", clambell.transform.position + new Vector3(0, 4, 0));
+        var ct = ThrowScript(clambellBall.GetComponent<Clambell_ThrowBall>(), clambellBall, clambellAim, Child("clambellNose", clambell, Vector3.zero, true), Menu("clambellYay"), mainCam, throwPFX, clambellBallStart, clambellBallStart, speaker, 0);
         ct.anim = clamAnim;
         ThrowScript(timBall.GetComponent<Timmy_ThrowBall>(), timBall, throwTarget, Child("timNose", timmy, new Vector3(0, 0, 0.5f), true), Menu("timYay"), mainCam, throwPFX, ballStart, arBallStart, speaker, 20);
 

@@ -183,6 +183,7 @@ public class HomeTankTests
             Play.Do("press " + method, "wait 0.6");
             shells -= cost;
             Assert.Equal(shells, Resources.shells);
+            Assert.Equal(shells.ToString(), Play.Text("shellCount"));
             Assert.Equal(key + ": 1", Pref(key));
             Assert.True(Play.Active(model), model);
         }
@@ -216,17 +217,19 @@ public class HomeTankTests
     [Fact]
     public void H4_ASkinIsBoughtChosenAndShown()
     {
-        Home(60);
+        Home(360);
         Play.Do("press UnlockWedgie");
         Assert.Equal("goldfishSkinClown: 1", Pref("goldfishSkinClown"));
-        Assert.Equal(10, Resources.shells);
+        Assert.Equal(310, Resources.shells);
+        Assert.Equal("310", Play.Text("shellCount"));
         Assert.True(Play.Active("Clownfish") && Play.Active("wedgeTicked") && !Play.Active("wedgeUnlockButton"));
         Play.Do("press ChooseWedgeSkin");
         Assert.Equal("goldfishActiveSkin: 2", Pref("goldfishActiveSkin"));
         Assert.True(Play.Active("wedgeTick") && !Play.Active("nuggetTick"));
-        Play.Do("press UnlockCheddar");
+        Play.Do("press UnlockCheddar", "press UnlockCheddar");
         Assert.True(Play.Active("notEnoughText"));
-        Assert.Equal("sharkSkinTiger: 0", Pref("sharkSkinTiger"));
+        Assert.Equal("sharkSkinTiger: 1", Pref("sharkSkinTiger"));
+        Assert.Equal("10", Play.Text("shellCount"));
         Play.Do("press ChooseCheddarSkin");
         Assert.Equal("sharkActiveSkin: 1", Pref("sharkActiveSkin"));
         Play.Do("press ShowCowico");
@@ -248,6 +251,17 @@ public class HomeTankTests
         Play.Do("press TurnOffAR");
         Assert.Equal("Main Camera", Camera.main.name);
         Assert.True(Play.Active("background") && Play.Active("floor") && Play.Active("onAR"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void H5_FetchInARModeEndsInTheYayAndTurningBackFeedsAsBefore()
+    {
+        Home(0);
+        Play.Do("press TurnOnAR", "tap Goldfish", "press SpawnGoldfishBall", "tap ball");
+        Assert.True(WaitFor("fetchYay", true, 10));
+        Play.Do("press TurnOffAR", "press SpawnGoldfishFood");
+        Assert.True(WaitFor("gShell", true, 8));
         Assert.Empty(Engine.Errors);
     }
 
@@ -301,14 +315,16 @@ public class HomeTankTests
     public void H8_TappingAShellCreditsAndSavesIt()
     {
         Home(7);
-        Play.Do("press SpawnGoldfishFood");
-        Assert.True(WaitFor("gShell", true, 8));
+        Play.Do("press SpawnGoldfishFood", "press SpawnPiranhaFood", "press SpawnSharkFood");
+        Assert.True(WaitFor("gShell", true, 8) && WaitFor("tShell", true, 8) && WaitFor("sShell", true, 8));
         Play.Do("wait 0.1", "tap gShell");
         Assert.False(Play.Active("gShell"));
         Assert.True(Play.Active("gShellEffect"));
         Assert.Equal(8, Resources.shells);
         Assert.Equal("8", Play.Text("shellCount"));
         Assert.Equal("shells: 8", Pref("shells"));
+        Play.Do("tap tShell", "tap sShell");
+        Assert.Equal("13", Play.Text("shellCount"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -372,7 +388,7 @@ public class HomeTankTests
     public void H9_EugeneCarriesHisBallToTheChest()
     {
         Home(0);
-        Play.Do("press SpawnEugeneBall", "tap eugeneBall");
+        Play.Do("press SpawnEugeneBall", "wait 2", "tap eugeneBall");
         Assert.True(WaitFor("eugeneYay", true, 10));
         Assert.False(Play.Active("eugeneBall"));
         Assert.Empty(Engine.Errors);
@@ -382,7 +398,7 @@ public class HomeTankTests
     public void H9_ClambellClosesOnHerBallAndTimmysBallTimesOut()
     {
         Home(0);
-        Play.Do("press SpawnClambellBall", "tap clambellBall");
+        Play.Do("press SpawnClambellBall", "wait 2", "tap clambellBall");
         Assert.True(WaitFor("clambellBall", false, 5));
         Assert.Equal(new[] { "open", "close" }, Triggers("Clambell"));
         Play.Do("press SpawnTimmyBall", "tap timBall", "wait 4.5");
