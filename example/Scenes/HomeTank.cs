@@ -264,8 +264,10 @@ public static partial class Scenes
         ThrowScript(seabiscuitBall.GetComponent<Seabiscuit_Throwball>(), seabiscuitBall, throwTarget, Child("seabiscuitNose", seabiscuit, new Vector3(0, 0, 0.5f), true), Menu("seabiscuitYay"), mainCam, throwPFX, ballStart, arBallStart, speaker, 20);
         // Eugene's and Clambell's balls spin about the vertical while they wait and fly straight along
         // their aim in their own axes, so each starts straight above its pet and aims straight down.
+        // Eugene walks once his menu closes, so his ball and its start ride along with him.
         var eugeneAim = Build.Obj("eugeneAim", Vector3.down);
-        var eugeneBallStart = Mark("eugeneBallStart", eugene.transform.position + new Vector3(0, 4, 0));
+        var eugeneBallStart = Child("eugeneBallStart", eugene, new Vector3(0, 4, 0), true).transform;
+        eugeneBall.transform.SetParent(eugene.transform);
         ThrowScript(eugeneBall.GetComponent<Eugene_ThrowBall>(), eugeneBall, eugeneAim, Child("eugeneNose", eugene, new Vector3(0, 0, 0.5f), true), Menu("eugeneYay"), mainCam, throwPFX, eugeneBallStart, eugeneBallStart, speaker, 0);
         var clambellAim = Build.Obj("clambellAim", Vector3.down);
         var clambellBallStart = Mark("clambellBallStart", clambell.transform.position + new Vector3(0, 4, 0));

@@ -354,7 +354,7 @@ namespace UnityEngine
 
         static void Send(Collider self, Collider other, string message, object arg)
         {
-            if (self.gameObject.activeInHierarchy && self.enabled && other.enabled) Engine.Broadcast(self.gameObject, message, arg, false);
+            if (self.gameObject.activeInHierarchy && other.gameObject.activeInHierarchy && self.enabled && other.enabled) Engine.Broadcast(self.gameObject, message, arg, false);
         }
 
         internal static void Clear()

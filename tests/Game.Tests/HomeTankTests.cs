@@ -385,9 +385,13 @@ public class HomeTankTests
     }
 
     [Fact]
-    public void H9_EugeneCarriesHisBallToTheChest()
+    public void H9_EugeneCarriesHisBallToTheChestOnceHeHasWalked()
     {
-        Home(0);
+        Home(25);
+        var start = Position("Eugene").x;
+        Play.Do("press OpenEugeneUpgradeMenu", "press UnlockEugene", "wait 1", "press CloseEugeneUpgradeMenu", "wait 4");
+        for (int i = 0; i < 40 && System.Math.Abs(Position("Eugene").x - start) < 2; i++) Play.Do("wait 0.25");
+        Assert.True(System.Math.Abs(Position("Eugene").x - start) >= 2);
         Play.Do("press SpawnEugeneBall", "wait 2", "tap eugeneBall");
         Assert.True(WaitFor("eugeneYay", true, 10));
         Assert.False(Play.Active("eugeneBall"));

@@ -144,6 +144,24 @@ public class LevelTests
         Assert.Empty(Engine.Errors);
     }
 
+    // L2, L9: a pellet that two goldfish reach in the same step is eaten once.
+    [Fact]
+    public void APelletTwoGoldfishReachInOneStepFeedsOnlyOne()
+    {
+        Level(100, ("goldfishHungerRate", 20f));
+        var fish = new[] { "Goldfish[0]", "Goldfish[1]" }.Select(n => Play.Object(n).GetComponent<guppyAI>()).ToArray();
+        Play.Do("wait 3", "tap FoodSpawner");
+        var food = Play.Object("Food[0]").transform;
+        for (int i = 0; i < 10 && !fish.All(f => f.target == food); i++) Play.Do("wait 0.02");
+        foreach (var f in fish) f.transform.position = food.position;
+        Play.Do("wait 0.02");
+        Assert.False(food.gameObject.activeSelf);
+        Assert.Equal(1, fish.Count(f => f.hunger == 0));
+        Play.Do("wait 0.5");
+        Assert.Equal("0/3", Play.Text("popCountText[0]"));
+        Assert.Empty(Engine.Errors);
+    }
+
     // L3
     [Fact]
     public void FedGoldfishGrowAndDropSilverCoins()
