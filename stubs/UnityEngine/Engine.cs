@@ -21,6 +21,10 @@ namespace UnityEngine
         static readonly List<Object> toDestroy = new List<Object>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         static List<GameObject> building;
+        static float fixedTime;
+
+        /// <summary>For the start: the game time of a rendered frame. A frame runs the fixed steps that game time has reached: none, one or several.</summary>
+        public static float frameTime { get; set; } = Time.fixedDeltaTime;
 
         /// <summary>Where print goes; errors go to Console.Error as well as to Errors.</summary>
         public static TextWriter Log { get; set; } = Console.Out;
@@ -45,6 +49,8 @@ namespace UnityEngine
             Time.time = Time.unscaledTime = Time.deltaTime = 0;
             Time.frameCount = 0;
             Time.timeScale = 1;
+            fixedTime = 0;
+            frameTime = Time.fixedDeltaTime;
             Input.Clear();
             Physics.Clear();
             PlayerPrefs.DeleteAll();
@@ -167,20 +173,24 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Runs one frame: one fixed step of 0.02 s of game time.</summary>
+        /// <summary>Runs one frame of frameTime, and the fixed steps of 0.02 s of game time that it reaches.</summary>
         public static void Step()
         {
             Time.frameCount++;
-            Time.unscaledTime += Time.fixedDeltaTime;
-            Time.deltaTime = Time.fixedDeltaTime * Time.timeScale;
+            Time.unscaledTime += frameTime;
+            Time.deltaTime = frameTime * Time.timeScale;
             Time.time += Time.deltaTime;
             RunStarts();
             Input.SendMouseDown();
-            if (Time.timeScale > 0)
+            float frameDelta = Time.deltaTime;
+            while (fixedTime + Time.fixedDeltaTime <= Time.time + 1e-4f)
             {
+                fixedTime += Time.fixedDeltaTime;
+                Time.deltaTime = Time.fixedDeltaTime;
                 ForEachLive("FixedUpdate");
                 Physics.Step();
             }
+            Time.deltaTime = frameDelta;
             RunStarts();
             ForEachLive("Update");
             RunCoroutines();
@@ -194,7 +204,7 @@ namespace UnityEngine
         /// <summary>Runs frames for that many seconds of game time (unscaled while paused).</summary>
         public static void Run(float seconds)
         {
-            int frames = (int)Math.Round(seconds / Time.fixedDeltaTime);
+            int frames = (int)Math.Round(seconds / frameTime);
             for (int i = 0; i < frames; i++) Step();
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): game time, advanced by the engine one fixed step a frame.
+// Stand-in for the Unity engine (UnityEngine): game time, advanced by the engine a frame at a time, in fixed steps of 0.02 s.
 namespace UnityEngine
 {
     public static class Time
