@@ -19,11 +19,12 @@ public class LevelLoader : MonoBehaviour
     {
         yield return new WaitForSeconds(2);
         AsyncOperation operation = SceneManager.LoadSceneAsync(sceneIndex);
-        operation.allowSceneActivation = true;
+        operation.allowSceneActivation = false;
 
-        while (!operation.isDone)
+        while (slider.value < 1)
         {
-            // Load progress stops at 0.9 until activation, so dividing by 0.9 lets the bar fill.
+            // Load progress stops at 0.9 until activation, so dividing by 0.9 fills the bar and ends
+            // the loop.
             float progress = Mathf.Clamp01(operation.progress / .9f);
 
             slider.value = progress;

@@ -174,8 +174,7 @@ public class UI_Behaviour : MonoBehaviour
         // could otherwise stall.
         Time.timeScale = 1;
         print("clicked");
-        // Unlike the other scene buttons, the fader is not activated here, so this relies on it
-        // already being active.
+        fader.SetActive(true);
         fader.GetComponent<sceneFade>().StartCoroutine("fadeOutTrigger", 3);
     }
 

@@ -78,7 +78,7 @@ public class tutorialManager : MonoBehaviour
         StartCoroutine(tutorialPause());
     }
 
-    void FixedUpdate()
+    void Update()
     {
         // Continue tutorial messages
         if (Input.GetButtonDown("Fire1") && !ready)
@@ -289,6 +289,7 @@ public class tutorialManager : MonoBehaviour
     // Close button, fade out and exit
     public void exitGame()
     {
+        fader.SetActive(true);
         fader.GetComponent<sceneFade>().StartCoroutine("fadeOutTrigger", 2);
     } // func
 

@@ -286,6 +286,7 @@ public static partial class Scenes
         fader.fadeIn.SetActive(false);
         fader.fadeOut.SetActive(false);
         ui.fader = fader.gameObject;
+        ui.fader.SetActive(false);
 
         manager.endGameScreen = Child(ui.gameObject, "endGameScreen");
         manager.shellEarntText = Child(manager.endGameScreen, "shellEarntText", typeof(Text)).GetComponent<Text>();

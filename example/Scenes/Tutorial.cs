@@ -125,6 +125,7 @@ public static partial class Scenes
         fade.fadeIn = Build.Obj("fadeIn", typeof(Image));
         fade.fadeOut = Build.Obj("fadeOut", typeof(Image));
         fade.fadeOut.SetActive(false);
+        fade.gameObject.SetActive(false);
 
         manager.goldfish = goldfish.transform;
         manager.caliMari = cali.transform;
