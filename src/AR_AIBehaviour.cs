@@ -74,7 +74,7 @@ public class AR_AIBehaviour : MonoBehaviour
             // Wander speed is forced to 12 each step, replacing the inspector value.
             moveSpeed = 12f;
             nextMove(goTo);
-            transform.LookAt(goTo * rotSpeed);
+            transform.LookAt(goTo);
         }
     }
 

@@ -76,7 +76,7 @@ public class Axie_ThrowBall : MonoBehaviour
     // Update is called once per frame
     private void Update()
     {
-        moveDirection = target.transform.position + Vector3.forward;
+        moveDirection = target.transform.position - transform.position + Vector3.forward;
 
         if (drawing)
         {

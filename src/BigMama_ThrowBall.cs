@@ -103,9 +103,8 @@ public class BigMama_ThrowBall : MonoBehaviour
 
     void Update()
     {
-        // Target position plus one unit on z; Translate applies it in local space, so the heading
-        // turns as the ball spins.
-        moveDirection = new Vector3(target.transform.position.x, target.transform.position.y, target.transform.position.z) + new Vector3(0, 0, 1);
+        // From the ball to the target plus one unit on z, applied in world space.
+        moveDirection = new Vector3(target.transform.position.x, target.transform.position.y, target.transform.position.z) - transform.position + new Vector3(0, 0, 1);
 
 
         if (drawing == true)
@@ -120,9 +119,9 @@ public class BigMama_ThrowBall : MonoBehaviour
 
             // With verticalSpeed 5, height falls to zero after about 0.51 s and goes negative
             // after that, which turns the rise into a drop.
-            transform.Translate(moveDirection.normalized * speed * Time.deltaTime);
+            transform.Translate(moveDirection.normalized * speed * Time.deltaTime, Space.World);
 
-            transform.Translate(Vector3.up * height * Time.deltaTime);
+            transform.Translate(Vector3.up * height * Time.deltaTime, Space.World);
 
 
             //rotate the object        

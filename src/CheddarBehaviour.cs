@@ -26,6 +26,7 @@ public class CheddarBehaviour : MonoBehaviour
     public bool findBall;
 
     Vector3 goTo;
+    Vector3 velocity;
     Vector3 stop;
 
     public GameObject love;
@@ -203,7 +204,6 @@ public class CheddarBehaviour : MonoBehaviour
 
     void nextMove(Vector3 moveTarget)
     {
-        Vector3 velocity = Vector3.zero;
         transform.position = Vector3.SmoothDamp(transform.position, moveTarget, ref velocity, moveSpeed * Time.deltaTime);
     }
 

@@ -92,9 +92,8 @@ public class Clambell_ThrowBall : MonoBehaviour
 
     void Update()
     {
-        // Unlike BigMama's ball, there is no z offset, so the heading follows the target's
-        // local-space position exactly.
-        moveDirection = new Vector3(target.transform.position.x, target.transform.position.y, target.transform.position.z) ;
+        // Unlike BigMama's ball, there is no z offset, so the heading is straight at the target.
+        moveDirection = new Vector3(target.transform.position.x, target.transform.position.y, target.transform.position.z) - transform.position;
 
 
         if (drawing == true)
@@ -104,8 +103,8 @@ public class Clambell_ThrowBall : MonoBehaviour
             //calculate elapsed time
             time += Time.deltaTime;
 
-            // Only horizontal travel here; time goes up but nothing reads it.
-            transform.Translate(moveDirection.normalized * speed * Time.deltaTime);
+            // No vertical arc here; time goes up but nothing reads it.
+            transform.Translate(moveDirection.normalized * speed * Time.deltaTime, Space.World);
         }
 
         if (drawing == false)

@@ -25,6 +25,7 @@ public class ClownfishBehaviour : MonoBehaviour
     public bool findBall;
 
     Vector3 goTo;
+    Vector3 velocity;
 
     public GameObject love;
 
@@ -201,7 +202,6 @@ public class ClownfishBehaviour : MonoBehaviour
 
     void nextMove(Vector3 moveTarget)
     {
-        Vector3 velocity = Vector3.zero;
          transform.position = Vector3.SmoothDamp(transform.position, moveTarget, ref velocity, moveSpeed * Time.deltaTime);
     }
  

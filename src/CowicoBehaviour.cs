@@ -24,6 +24,7 @@ public class CowicoBehaviour : MonoBehaviour
     public bool findBall;
 
     private Vector3 goTo;
+    private Vector3 velocity;
 
 
     public GameObject love;
@@ -195,7 +196,6 @@ public class CowicoBehaviour : MonoBehaviour
     //The creature will move towards the given target
     void nextMove(Vector3 moveTarget)
     {
-        Vector3 velocity = Vector3.zero;
         transform.position = Vector3.SmoothDamp(transform.position, moveTarget, ref velocity, moveSpeed * Time.deltaTime);
     }
 

@@ -26,6 +26,7 @@ public class EugeneBehaviour : MonoBehaviour
     public bool caught;
 
     private Vector3 goTo;
+    private Vector3 velocity;
 
 
     public GameObject love;
@@ -170,7 +171,6 @@ public class EugeneBehaviour : MonoBehaviour
     //Eugene will move towards the given target
     void nextMove(Vector3 moveTarget)
     {
-        Vector3 velocity = Vector3.zero;
         transform.position = Vector3.SmoothDamp(transform.position, moveTarget, ref velocity, moveSpeed * Time.deltaTime);
     }
 

@@ -77,14 +77,12 @@ public class Eugene_ThrowBall : MonoBehaviour
     {
 
     
-            // target's world position is used as a direction, so the flight heads along the line
-            // from the world origin toward it, in local space.
-            moveDirection = target.transform.position;
+            moveDirection = target.transform.position - transform.position;
         if(drawing == true)
         {
             mainCam.transform.LookAt(self.transform.position);
             time += Time.deltaTime;
-            transform.Translate((moveDirection.normalized) * speed * Time.deltaTime);
+            transform.Translate((moveDirection.normalized) * speed * Time.deltaTime, Space.World);
         }
         if(drawing == false)
         {

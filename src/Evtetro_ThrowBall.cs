@@ -71,7 +71,7 @@ public class Evtetro_ThrowBall : MonoBehaviour
 
   void Update()
   {
-    moveDirection = (target.transform.position + Vector3.forward);
+    moveDirection = (target.transform.position - transform.position + Vector3.forward);
 
     if (drawing == true)
     {

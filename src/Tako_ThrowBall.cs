@@ -73,6 +73,7 @@ public class Tako_ThrowBall : MonoBehaviour
 
             //calculate the x rotation of the projectile at any given time
             float aAngle = -angle + angleSpeed * time;
+            this.transform.eulerAngles = new Vector3(aAngle, this.transform.eulerAngles.y, this.transform.eulerAngles.z);
 
         }
         if (drawing == false)

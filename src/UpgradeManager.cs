@@ -227,11 +227,15 @@ public class UpgradeManager : MonoBehaviour
         }
         if (leoUnlocked == 1)
         {
+            leo.SetActive(true);
+            blackLeo.SetActive(false);
             leoNo.gameObject.SetActive(false);
             leoYes.gameObject.SetActive(true);
         }
         if (eugeneUnlocked == 1)
         {
+            eugene.SetActive(true);
+            blackEugene.SetActive(false);
             eugeneNo.gameObject.SetActive(false);
             eugeneYes.gameObject.SetActive(true);
         }
@@ -555,15 +559,13 @@ public class UpgradeManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Both cameras are aimed at the tim position first, and then mainCam is moved to timCam.
-    /// LookAt only sets rotation, so the view direction comes from the main camera's old position,
-    /// not its new one.
+    /// mainCam is moved to timCam first, and then both cameras are aimed at the tim position.
     /// </summary>
     public void OpenTimUpgradeMenu()
     {
+        mainCam.transform.position = timCam.transform.position;
         mainCam.transform.LookAt(timPos.transform.position);
         camCam.transform.LookAt(timPos.transform.position);
-        mainCam.transform.position = timCam.transform.position;
         UI_Drop.instance.Up();
         openUPMenu.SetActive(true);
         closeUPMenu.SetActive(false);

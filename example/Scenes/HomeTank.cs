@@ -262,16 +262,13 @@ public static partial class Scenes
         ThrowScript(scratchyBall.GetComponent<Scratchy_ThrowBall>(), scratchyBall, throwTarget, Child("scratchyNose", scratchy, new Vector3(0, 0, 0.5f), true), Menu("scratchyYay"), mainCam, throwPFX, ballStart, arBallStart, speaker, 20);
         ThrowScript(leoBall.GetComponent<Leo_Throwball>(), leoBall, throwTarget, Child("leoNose", leo, new Vector3(0, 0, 0.5f), true), Menu("leoYay"), mainCam, throwPFX, ballStart, arBallStart, speaker, 20);
         ThrowScript(seabiscuitBall.GetComponent<Seabiscuit_Throwball>(), seabiscuitBall, throwTarget, Child("seabiscuitNose", seabiscuit, new Vector3(0, 0, 0.5f), true), Menu("seabiscuitYay"), mainCam, throwPFX, ballStart, arBallStart, speaker, 20);
-        // Eugene's and Clambell's balls spin about the vertical while they wait and fly straight along
-        // their aim in their own axes, so each starts straight above its pet and aims straight down.
+        // Eugene's and Clambell's balls start straight above their pets and fly at them.
         // Eugene walks once his menu closes, so his ball and its start ride along with him.
-        var eugeneAim = Build.Obj("eugeneAim", Vector3.down);
         var eugeneBallStart = Child("eugeneBallStart", eugene, new Vector3(0, 4, 0), true).transform;
         eugeneBall.transform.SetParent(eugene.transform);
-        ThrowScript(eugeneBall.GetComponent<Eugene_ThrowBall>(), eugeneBall, eugeneAim, Child("eugeneNose", eugene, new Vector3(0, 0, 0.5f), true), Menu("eugeneYay"), mainCam, throwPFX, eugeneBallStart, eugeneBallStart, speaker, 0);
-        var clambellAim = Build.Obj("clambellAim", Vector3.down);
+        ThrowScript(eugeneBall.GetComponent<Eugene_ThrowBall>(), eugeneBall, eugene, Child("eugeneNose", eugene, new Vector3(0, 0, 0.5f), true), Menu("eugeneYay"), mainCam, throwPFX, eugeneBallStart, eugeneBallStart, speaker, 0);
         var clambellBallStart = Mark("clambellBallStart", clambell.transform.position + new Vector3(0, 4, 0));
-        var ct = ThrowScript(clambellBall.GetComponent<Clambell_ThrowBall>(), clambellBall, clambellAim, Child("clambellNose", clambell, Vector3.zero, true), Menu("clambellYay"), mainCam, throwPFX, clambellBallStart, clambellBallStart, speaker, 0);
+        var ct = ThrowScript(clambellBall.GetComponent<Clambell_ThrowBall>(), clambellBall, clambell, Child("clambellNose", clambell, Vector3.zero, true), Menu("clambellYay"), mainCam, throwPFX, clambellBallStart, clambellBallStart, speaker, 0);
         ct.anim = clamAnim;
         ThrowScript(timBall.GetComponent<Timmy_ThrowBall>(), timBall, throwTarget, Child("timNose", timmy, new Vector3(0, 0, 0.5f), true), Menu("timYay"), mainCam, throwPFX, ballStart, arBallStart, speaker, 20);
 

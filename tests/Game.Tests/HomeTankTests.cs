@@ -31,6 +31,12 @@ public class HomeTankTests
         return (a - b).magnitude < 0.5f;
     }
 
+    /// <summary>Whether a heading points along a direction, within about 8 degrees.</summary>
+    static bool Along(Vector3 heading, Vector3 direction)
+    {
+        return Vector3.Dot(heading.normalized, direction.normalized) > 0.99f;
+    }
+
     static System.Collections.Generic.List<string> Triggers(string name)
     {
         return Play.Object(name).GetComponent<Animator>().triggers;
@@ -204,6 +210,29 @@ public class HomeTankTests
     }
 
     [Fact]
+    public void H3_PetsUnlockedInAnEarlierRunShowInTheTank()
+    {
+        Play.From(1);
+        PlayerPrefs.SetInt("leoActive", 1);
+        PlayerPrefs.SetInt("eugeneActive", 1);
+        Play.Do("wait 0.1");
+        Assert.True(Play.Active("leoModel") && Play.Active("eugeneModel"));
+        Assert.False(Play.Active("blackLeo") || Play.Active("blackEugene"));
+    }
+
+    [Fact]
+    public void H3_OpeningEugenesPanelBringsHimPromptlyBackToHisSpot()
+    {
+        Home(25);
+        Play.Do("press UnlockEugene", "wait 1", "press CloseEugeneUpgradeMenu");
+        for (int i = 0; i < 40 && (Position("Eugene") - Position("eugeneSpot")).magnitude < 2; i++) Play.Do("wait 0.25");
+        Assert.True((Position("Eugene") - Position("eugeneSpot")).magnitude >= 2);
+        Play.Do("press OpenEugeneUpgradeMenu", "wait 1.5");
+        Assert.True(Near(Position("Eugene"), Position("eugeneSpot")));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void H3_TooFewShellsUnlockNothing()
     {
         Home(99);
@@ -282,6 +311,16 @@ public class HomeTankTests
         Assert.True(Play.Active("eugeneHeart") && Play.Active("eugeneMenu"));
         Assert.True(Play.Active("arFishHeart"));
         Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void H6_TheARFishFacesWhereItSwimsWhateverItsTurnSpeed()
+    {
+        Home(0);
+        Play.Object("AR_Fish").GetComponent<AR_AIBehaviour>().rotSpeed = 2;
+        var from = Position("AR_Fish");
+        Play.Do("wait 0.1");
+        Assert.True(Along(Play.Object("AR_Fish").transform.forward, Position("AR_Fish") - from));
     }
 
     [Fact]
@@ -385,6 +424,23 @@ public class HomeTankTests
     }
 
     [Fact]
+    public void H9_ABallTappedAfterSpinningFliesAtItsTarget()
+    {
+        Home(0);
+        Play.Object("eugeneBallStart").transform.localPosition = new Vector3(-2, 4, -4);
+        Play.Do("press SpawnEugeneBall", "wait 1", "tap eugeneBall");
+        Assert.True(WaitFor("eugeneYay", true, 5));
+        Play.Object("Clambell").transform.position += new Vector3(3, 0, 0);
+        Play.Do("press SpawnClambellBall", "wait 1", "tap clambellBall");
+        Assert.True(WaitFor("clambellBall", false, 3));
+        Play.Object("ballStart").transform.position = new Vector3(3, -3, 4);
+        Play.Do("press SpawnBigMamaBall", "wait 1", "tap bigmamaBall", "wait 0.3");
+        var flown = Position("bigmamaBall") - Position("ballStart");
+        Assert.True(Along(new Vector3(flown.x, 0, flown.z), Position("throwTarget") + Vector3.forward - new Vector3(3, 0, 4)));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void H9_EugeneCarriesHisBallToTheChestOnceHeHasWalked()
     {
         Home(25);
@@ -420,6 +476,7 @@ public class HomeTankTests
         Home(0);
         Play.Do("press OpenTimUpgradeMenu");
         Assert.Equal(Position("timCam"), Position("Main Camera"));
+        Assert.True(Along(Play.Object("Main Camera").transform.forward, Position("Timmy") - Position("timCam")));
         Assert.True(Play.Active("timUPMenu"));
         Play.Do("press CloseTimUpgradeMenu");
         Assert.Equal(Vector3.zero, Position("Main Camera"));
