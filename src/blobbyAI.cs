@@ -119,6 +119,7 @@ public class blobbyAI : MonoBehaviour {
 	void deathSequence () {
 		// Collider is switched off so nothing more is eaten while leaving.
 		sCol.enabled = false;
+		moveSpeed = leaveSpeed;
 		nextMove(new Vector3(-10,4,0));
 
 		if (transform.position.x > lastFrameX)

@@ -59,7 +59,8 @@ public class catfishAI : MonoBehaviour {
 			nextMove(goTo);
 			}
 		} else {
-			// With no coin the wander point from the coroutine is followed.
+			// With no coin the chase ends and the wander point from the coroutine is followed.
+			findCoin = false;
 			nextMove(goTo);
 		}
 

@@ -69,7 +69,7 @@ public class foodSpawner : MonoBehaviour {
 		//function searching for available food object and releasing it 
 		//allocated cost to food released to keep within design scope
 
-		if (Resources.coins >= 2 && levelManager.foodCount < maxFood) { //checking for min coins and food below the max
+		if (Resources.coins >= (foodLevel == 1 ? 2 : 5) && levelManager.foodCount < maxFood) { //checking for min coins and food below the max
 
 			//switchs food values corrsponding to player perk data
 			switch (foodLevel) {

@@ -5,8 +5,8 @@ using UnityEngine;
 public class guppyAI : MonoBehaviour
 {
     /// <summary>
-    /// Collider radius per growth stage, indexed by growthLevel (0 baby to 3 king). Growth reads it
-    /// only after the level goes up, so entries 1 to 3 are the ones applied at runtime.
+    /// Collider radius per growth stage, indexed by growthLevel (0 baby to 3 king). OnEnable applies
+    /// entry 0 and growth the entry of each new level.
     /// </summary>
     readonly float[] colliderSize = { 0.4f, 0.5f, 0.6f, 0.7f };
 
@@ -55,6 +55,7 @@ public class guppyAI : MonoBehaviour
         hunger = 0;
         foodEaten = 0;
         growthLevel = 0;
+        GetComponent<SphereCollider>().radius = colliderSize[0];
         // The integer Random.Range excludes its max, so the first growth needs 2 or 3 food points.
         growthRate = UnityEngine.Random.Range(2, 4);
         findFood = false;
@@ -236,7 +237,7 @@ public class guppyAI : MonoBehaviour
             
         }
 
-        // findFood stays set until eatFood clears it. Meanwhile wander stops picking new spots.
+        // findFood stays set while the food is there. Meanwhile wander stops picking new spots.
         if (nearestFood != null && nearestFood.activeSelf)
         {
             target = nearestFood.transform;
@@ -246,6 +247,7 @@ public class guppyAI : MonoBehaviour
         }
         else
         {
+            findFood = false;
             nextMove(goTo);
         }
 
@@ -352,8 +354,7 @@ public class guppyAI : MonoBehaviour
         gameObject.tag = "Dead";
         droppingCoins = false;
         isAlive = false;
-        StopCoroutine(wander());
-        StopCoroutine(coinDrop());
+        StopAllCoroutines();
         levelManager.goldfishCount--;
     }
 

@@ -138,10 +138,10 @@ public class levelManager : MonoBehaviour {
 
 	}
 
-	void FixedUpdate () {
+	void Update () {
 
-		//while game is live this function is called, used to check for player touches on objects
-		if (gameLive == true) {
+		//while game is live and not paused this function is called, used to check for player touches on objects
+		if (gameLive == true && Time.timeScale > 0) {
 			TouchControl ();
 		} 
 

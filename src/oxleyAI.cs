@@ -21,6 +21,7 @@ public class oxleyAI : MonoBehaviour {
 	public GameObject[] forms;
 	public SphereCollider sCol;
 	private float lastFrameX;
+	private Vector3 v;
 	private bool puffup;
 	private bool puffed;
 	private bool isAlive;
@@ -75,8 +76,7 @@ public class oxleyAI : MonoBehaviour {
 	}
 
 	void nextMove (Vector3 moveTarget) {
-		Vector3 v = Vector3.zero;
-		transform.position = Vector3.SmoothDamp(transform.position, moveTarget, ref v, moveSpeed * Time.deltaTime);
+		transform.position = Vector3.SmoothDamp(transform.position, moveTarget, ref v, Vector3.Distance(transform.position, moveTarget) / moveSpeed);
 	}
 
 	IEnumerator wander () {

@@ -19,10 +19,17 @@ public class piranhaAI : MonoBehaviour
     Vector3 goTo;
     GameObject nearestFood;
     float lastFrameX;
+    float baseSpeed, baseHunger;
     public SkinnedMeshRenderer mRend;
     public Texture[] tex, skins;
     public Animator anim;
     public AudioSource[] eatSFX;
+
+    void Awake()
+    {
+        baseSpeed = moveSpeed;
+        baseHunger = hungerSpeed;
+    }
 
     /// <summary>
     /// Restarts wandering and coin dropping each time the pooled piranha is enabled.
@@ -55,6 +62,8 @@ public class piranhaAI : MonoBehaviour
         }
 
         //set the values depending on the saved upgrade level data
+        moveSpeed = baseSpeed;
+        hungerSpeed = baseHunger;
         switch (PlayerPrefs.GetInt("piranhaUpgradeLevel"))
         {
             case 0:
@@ -77,6 +86,7 @@ public class piranhaAI : MonoBehaviour
             default:
                 break;
         }
+        speedNorm = moveSpeed;
     }
 
     void starter()
@@ -139,6 +149,7 @@ public class piranhaAI : MonoBehaviour
         }
         else
         {
+            findFood = false;
             // While wandering, the piranha moves at depth z = 3.
             goTo.z = 3;
             nextMove(goTo);
@@ -205,8 +216,7 @@ public class piranhaAI : MonoBehaviour
         anim.SetTrigger("die");
         mRend.material.SetTexture("_MainTex", tex[2]);
         isAlive = false;
-        StopCoroutine(wander());
-        StopCoroutine(coinDrop());
+        StopAllCoroutines();
         levelManager.piranhaCount--; ;
     }
 

@@ -19,10 +19,17 @@ public class sharkAI : MonoBehaviour
     Vector3 goTo;
     GameObject nearestFood;
     float lastFrameX;
+    float baseSpeed, baseHunger;
     public SkinnedMeshRenderer mRend;
     public Texture[] tex, skins;
     public Animator anim;
     public AudioSource[] eatSFX;
+
+    void Awake()
+    {
+        baseSpeed = moveSpeed;
+        baseHunger = hungerSpeed;
+    }
 
     void OnEnable()
     {
@@ -35,6 +42,7 @@ public class sharkAI : MonoBehaviour
         lastFrameX = transform.position.x;
         transform.rotation = Quaternion.Euler(Vector3.zero);
         spawnMove = true;
+        gameObject.tag = "Shark";
 
 
         //switch statement, set skins
@@ -54,6 +62,8 @@ public class sharkAI : MonoBehaviour
         }
 
         // The cases are not cumulative. Level 3 alone gives +4 speed and -2 hunger speed.
+        moveSpeed = baseSpeed;
+        hungerSpeed = baseHunger;
         switch (PlayerPrefs.GetInt("sharkUpgradeLevel"))
         {
             case 0:
@@ -76,6 +86,7 @@ public class sharkAI : MonoBehaviour
             default:
                 break;
         }
+        speedNorm = moveSpeed;
     }
 
     void starter()
@@ -134,6 +145,7 @@ public class sharkAI : MonoBehaviour
         }
         else
         {
+            findFood = false;
             // While wandering, the shark stays at depth z = 0.
             goTo.z = 0;
             nextMove(goTo);
@@ -201,8 +213,7 @@ public class sharkAI : MonoBehaviour
         
         gameObject.tag = "Dead";
         isAlive = false;
-        StopCoroutine(wander());
-        StopCoroutine(coinDrop());
+        StopAllCoroutines();
         levelManager.sharkCount--;
     }
 

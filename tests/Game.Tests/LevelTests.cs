@@ -1,4 +1,4 @@
-// Tests of the level (scene 2): its jobs L1-L15 as a player drives them, the rules they rest on, and the mends of issues 5 and 10.
+// Tests of the level (scene 2): its jobs L1-L15 as a player drives them, the rules they rest on, and the mends of issues 5, 10 and 21.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -102,7 +102,7 @@ public class LevelTests
         Assert.Empty(Engine.Errors);
     }
 
-    // L2, mend: the food upgrade's own key sets the food level.
+    // L2, mend: the food upgrade's own key sets the food level, and its food needs the five coins it costs.
     [Fact]
     public void TheFoodUpgradeDropsLevelTwoFoodForFiveCoins()
     {
@@ -111,6 +111,10 @@ public class LevelTests
         Assert.True(Play.Active("Food2[0]"));
         Assert.Equal(0, Count("Food"));
         Assert.Equal(5, Resources.coins);
+        Resources.coins = 4;
+        Play.Do("wait 0.5", "tap FoodSpawner");
+        Assert.Equal(1, Count("Food2"));
+        Assert.Equal(4, Resources.coins);
         Assert.Empty(Engine.Errors);
     }
 
@@ -159,6 +163,36 @@ public class LevelTests
         Assert.Equal(1, fish.Count(f => f.hunger == 0));
         Play.Do("wait 0.5");
         Assert.Equal("0/3", Play.Text("popCountText[0]"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    // L2, L7, mend: a tap is handled once, whether its frame holds no physics step or two.
+    [Fact]
+    public void ATapCountsOnceAtAnyFrameRate()
+    {
+        Level(10, ("goldfishHungerRate", 1f));
+        Engine.frameTime = 0.01f;
+        Play.Do("tap FoodSpawner", "wait 0.5", "tap FoodSpawner");
+        Assert.Equal(2, Count("Food"));
+        Assert.Equal(6, Resources.coins);
+        Engine.frameTime = 0.04f;
+        Assert.True(Until(() => Play.Active("CaliMari[0]"), 18));
+        Assert.Equal(20, TapsToBeat("CaliMari[0]"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    // L2, L9, mend: a goldfish whose pellet another ate swims on.
+    [Fact]
+    public void AGoldfishWhosePelletAnotherAteSwimsOn()
+    {
+        Level(100);
+        Play.Do("wait 10.5", "tap FoodSpawner");
+        Assert.True(Until(() => Count("Food") == 0, 5));
+        var unfed = new[] { "Goldfish[0]", "Goldfish[1]" }.Select(n => Play.Object(n).GetComponent<guppyAI>()).Single(f => f.hunger > 50).transform;
+        Play.Do("wait 3");
+        var p = unfed.position;
+        Play.Do("wait 1");
+        Assert.NotEqual(p, unfed.position);
         Assert.Empty(Engine.Errors);
     }
 
@@ -250,6 +284,39 @@ public class LevelTests
         Assert.Empty(Engine.Errors);
     }
 
+    // L4, L5, mend: a piranha or shark bought again from the pool gets its saved upgrade once, and a shark its tag.
+    [Fact]
+    public void APiranhaOrSharkBoughtAgainHungersAtItsUpgradedRate()
+    {
+        foreach (var (pool, rate) in new[] { ("Piranha", 2f), ("Shark", 1f) })
+        {
+            Level(1000, ("goldfishHungerRate", 10f), ("damageUpgradeLevel", 3), ("piranhaUpgradeLevel", 2), ("sharkUpgradeLevel", 2));
+            Play.Do("press Purchase" + pool, "press Purchase" + pool);
+            Assert.True(Until(() => Count(pool) == 1, 40));
+            var eaten = Play.Object(Play.Active(pool + "[0]") ? pool + "[1]" : pool + "[0]");
+            Defend();
+            Play.Do("press Purchase" + pool, "wait 5");
+            Assert.Equal(pool, eaten.tag);
+            Assert.Equal(rate * 5, eaten.GetComponent<piranhaAI>()?.hunger ?? eaten.GetComponent<sharkAI>().hunger, 1);
+            Assert.All(Engine.Errors, e => Assert.Equal("SendMessage eaten has no receiver!", e));
+        }
+    }
+
+    // L5, mend: a piranha's speed upgrade outlasts its first swim.
+    [Fact]
+    public void AnUpgradedPiranhaChasesAtItsUpgradedSpeed()
+    {
+        Level(100, ("goldfishHungerRate", 1f), ("damageUpgradeLevel", 3), ("piranhaUpgradeLevel", 3));
+        Play.Do("press PurchasePiranha");
+        var piranha = Play.Object("Piranha[0]").GetComponent<piranhaAI>();
+        Assert.True(Until(() => piranha.hunger > 50, 30, () => Defend()));
+        Play.Do("wait 0.1");
+        var p = piranha.transform.position;
+        Play.Do("wait 0.5");
+        Assert.InRange(Vector3.Distance(p, piranha.transform.position) / 0.5f, 2.4f, 2.7f);
+        Assert.Empty(Engine.Errors);
+    }
+
     // L6
     [Fact]
     public void TappingACoinFliesItToTheCounterAndCreditsIt()
@@ -317,6 +384,46 @@ public class LevelTests
         Level(100, ("goldfishHungerRate", 0.5f), ("damageUpgradeLevel", 3));
         Assert.True(Until(() => Play.Active("Catfish[0]") || Play.Active("Catfish[1]"), 80, () => Defend("Catfish")));
         Assert.Equal(5, TapsToBeat(Play.Active("Catfish[0]") ? "Catfish[0]" : "Catfish[1]"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    // L7, mend: Oxley swims at up to its speed, and faster once puffed up.
+    [Fact]
+    public void OxleySwimsFasterPuffedUp()
+    {
+        Level(100, ("goldfishHungerRate", 0.5f), ("damageUpgradeLevel", 3));
+        Assert.True(Until(() => Play.Active("Oxley[0]") || Play.Active("Oxley[1]"), 80, () => Defend("Oxley")));
+        var oxley = Play.Object(Play.Active("Oxley[0]") ? "Oxley[0]" : "Oxley[1]").GetComponent<oxleyAI>();
+        float normal = 0, puffed = 0;
+        for (int i = 0; i < 1000; i++)
+        {
+            var p = oxley.transform.position;
+            Play.Do("wait 0.02");
+            float speed = Vector3.Distance(p, oxley.transform.position) / 0.02f;
+            if (oxley.forms[1].activeSelf) puffed = Math.Max(puffed, speed);
+            else normal = Math.Max(normal, speed);
+            if (i % 10 == 0) Defend(oxley.name);
+        }
+        Assert.InRange(normal, 10, 12);
+        Assert.InRange(puffed, 18, 22);
+        Assert.All(Engine.Errors, e => Assert.Equal("SendMessage poisoned has no receiver!", e));
+    }
+
+    // L7, mend: a catfish whose coin the player takes wanders on.
+    [Fact]
+    public void ACatfishWhoseCoinIsTakenWandersOn()
+    {
+        Level(300, ("goldfishHungerRate", 0.5f), ("damageUpgradeLevel", 3));
+        Play.Do("press PurchasePiranha");
+        Assert.True(Until(() => Play.Active("Catfish[0]") || Play.Active("Catfish[1]"), 100, () => Defend("Catfish")));
+        var catfish = Play.Object(Play.Active("Catfish[0]") ? "Catfish[0]" : "Catfish[1]").transform;
+        Func<GameObject> coin = () => Engine.Objects.FirstOrDefault(o => o.name.StartsWith("GoldCoin[") && o.activeInHierarchy && o.CompareTag("Coin"));
+        Assert.True(Until(() => coin() != null, 10, () => Defend(catfish.name)));
+        Play.Do("tap " + coin().name, "wait 2.5");
+        var p = catfish.position;
+        Play.Do("wait 1");
+        Assert.Equal(0, Count("GoldCoin"));
+        Assert.NotEqual(p, catfish.position);
         Assert.Empty(Engine.Errors);
     }
 
