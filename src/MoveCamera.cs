@@ -44,15 +44,15 @@ public class MoveCamera : MonoBehaviour
     {
       // The offset is measured from the press point in viewport units (0 to 1), so the rate grows
       // with drag distance. A half-screen drag at turnSpeed 4 turns 2 degrees every frame.
-      Vector3 ans = mainCam.ScreenToViewportPoint(Input.mousePosition - mouseOrigin);
-      transform.RotateAround(transform.position, transform.right, -ans.y * turnSpeed);
-      transform.RotateAround(transform.position, Vector3.up, ans.x * turnSpeed);
+      Vector3 offset = mainCam.ScreenToViewportPoint(Input.mousePosition - mouseOrigin);
+      transform.RotateAround(transform.position, transform.right, -offset.y * turnSpeed);
+      transform.RotateAround(transform.position, Vector3.up, offset.x * turnSpeed);
     }
 
     if(isZooming)
     {
-      Vector3 ans = mainCam.ScreenToViewportPoint(Input.mousePosition - mouseOrigin);
-      Vector3 move = ans.y * zoomSpeed * transform.forward; 
+      Vector3 offset = mainCam.ScreenToViewportPoint(Input.mousePosition - mouseOrigin);
+      Vector3 move = offset.y * zoomSpeed * transform.forward; 
       transform.Translate(move, Space.World);
     }
 
