@@ -85,15 +85,15 @@ public class Axie_ThrowBall : MonoBehaviour
 
             // Vertical speed under gravity. With verticalSpeed 10 the ball rises for about 1.02 s
             // (10 / 9.8), then falls.
-            float velX = verticalSpeed - g * time;
+            float moveY = verticalSpeed - g * time;
 
             // The horizontal step is constant, at speed units per second along moveDirection.
             transform.Translate(moveDirection.normalized * speed * Time.deltaTime, Space.World);
-            transform.Translate((Vector3.up * velX) * Time.deltaTime, Space.World);
+            transform.Translate((Vector3.up * moveY) * Time.deltaTime, Space.World);
 
             // Pitch starts at -angle and grows by angleSpeed degrees per second of flight.
-            float agX = (-angle) + angleSpeed * time;
-            transform.eulerAngles = new Vector3(agX, transform.eulerAngles.y, transform.eulerAngles.z);
+            float aAngle = (-angle) + angleSpeed * time;
+            transform.eulerAngles = new Vector3(aAngle, transform.eulerAngles.y, transform.eulerAngles.z);
         }
 
         if (!drawing)

@@ -114,14 +114,14 @@ public class BigMama_ThrowBall : MonoBehaviour
             //calculate elapsed time
             time += Time.deltaTime;
 
-            //calculate height using the equations of motion of vertical motion
-            float height = verticalSpeed - g * time;
+            //calculate the vertical speed using the equations of motion of vertical motion
+            float moveY = verticalSpeed - g * time;
 
-            // With verticalSpeed 5, height falls to zero after about 0.51 s and goes negative
+            // With verticalSpeed 5, moveY falls to zero after about 0.51 s and goes negative
             // after that, which turns the rise into a drop.
             transform.Translate(moveDirection.normalized * speed * Time.deltaTime, Space.World);
 
-            transform.Translate(Vector3.up * height * Time.deltaTime, Space.World);
+            transform.Translate(Vector3.up * moveY * Time.deltaTime, Space.World);
 
 
             //rotate the object        

@@ -77,12 +77,12 @@ public class Evtetro_ThrowBall : MonoBehaviour
     {
       mainCam.transform.LookAt(self.transform.position);
       time = time + Time.deltaTime;
-      // Vertical speed falls linearly. With verticalSpeed 5, ss is 5 - 9.8 * 0.5 = 0.1 after 0.5
+      // Vertical speed falls linearly. With verticalSpeed 5, moveY is 5 - 9.8 * 0.5 = 0.1 after 0.5
       // s, so the ball peaks at about half a second and then drops.
-      float ss = verticalSpeed - g * time;
+      float moveY = verticalSpeed - g * time;
       transform.Translate(moveDirection.normalized * speed * Time.deltaTime, Space.World);
-      transform.Translate(Vector3.up * ss * Time.deltaTime, Space.World);
-      float x = -angle + angleSpeed * time;
+      transform.Translate(Vector3.up * moveY * Time.deltaTime, Space.World);
+      float aAngle = -angle + angleSpeed * time;
     }
 
     if (drawing == false)

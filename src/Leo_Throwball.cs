@@ -78,13 +78,13 @@ public class Leo_Throwball : MonoBehaviour
       time = time + Time.deltaTime;
       // Upward speed drops 9.8 per second. With verticalSpeed 4, it is 4 - 9.8 * 0.5 = -0.9 at
       // half a second, so the ball is already falling.
-      float ss = verticalSpeed - g * time;
+      float moveY = verticalSpeed - g * time;
       transform.Translate(moveDirection.normalized * speed * Time.deltaTime, Space.World);
-      transform.Translate(Vector3.up * ss * Time.deltaTime, Space.World);
-      float x = -angle + angleSpeed * time;
+      transform.Translate(Vector3.up * moveY * Time.deltaTime, Space.World);
+      float aAngle = -angle + angleSpeed * time;
       // Pitch starts at -angle and grows by angleSpeed each second. With angle 30 and angleSpeed
       // 60, the ball is level after 0.5 s.
-      transform.eulerAngles = new Vector3(x, transform.eulerAngles.y, transform.eulerAngles.z);
+      transform.eulerAngles = new Vector3(aAngle, transform.eulerAngles.y, transform.eulerAngles.z);
     }
 
     if(drawing == false)

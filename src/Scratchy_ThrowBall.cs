@@ -78,13 +78,13 @@ public class Scratchy_ThrowBall : MonoBehaviour
       time = time + Time.deltaTime;
       // Upward speed falls 9.8 per second. With verticalSpeed 9.8 it reaches zero at 1 s, the top
       // of the arc.
-      float ss = verticalSpeed - g * time;
+      float moveY = verticalSpeed - g * time;
       transform.Translate(moveDirection.normalized * speed * Time.deltaTime, Space.World);
-      transform.Translate(Vector3.up * ss * Time.deltaTime, Space.World);
-      float x = -angle + angleSpeed * time;
+      transform.Translate(Vector3.up * moveY * Time.deltaTime, Space.World);
+      float aAngle = -angle + angleSpeed * time;
       // Pitch starts at -angle and grows by angleSpeed per second, tipping the ball over as it
       // flies.
-      transform.eulerAngles = new Vector3(x, transform.eulerAngles.y, transform.eulerAngles.z);
+      transform.eulerAngles = new Vector3(aAngle, transform.eulerAngles.y, transform.eulerAngles.z);
     }
 
     if(drawing == false)
