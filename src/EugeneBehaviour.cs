@@ -132,10 +132,10 @@ public class EugeneBehaviour : MonoBehaviour
         if(eugeneTrue == true)
         {
             var timeSinceStarted = Time.time - startTime;
-            var percentageComplete1 = timeSinceStarted / 1f;
+            var percentageComplete = timeSinceStarted / 1f;
  
-            Vector3 firstPos1 = Vector3.Lerp(eugene.transform.position, lookAtTarget.transform.position, percentageComplete1);
-            nextMove(firstPos1);
+            Vector3 firstPos = Vector3.Lerp(eugene.transform.position, lookAtTarget.transform.position, percentageComplete);
+            nextMove(firstPos);
             
             eugene.rotation = Quaternion.Lerp(eugene.rotation, looker.rotation, 0.05f);
         }
