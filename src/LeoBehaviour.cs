@@ -79,8 +79,8 @@ public class LeoBehaviour : MonoBehaviour {
     {
       // startTime is fixed at 1, so t = (Time.time - 1) / 3; at Time.time 2.5, t is 0.5. Slerp
       // clamps t, so from Time.time 4 the target is the food itself.
-      float distCovered = (Time.time - startTime);
-      float fracJourney = distCovered / 3.0f;
+      float timeSinceStarted = (Time.time - startTime);
+      float fracJourney = timeSinceStarted / 3.0f;
       transform.LookAt(firstMoveTarget);
       var lerp = Vector3.Slerp(firstMoveTarget.transform.position, food.transform.position, fracJourney);
       transform.LookAt(foodTarget);
@@ -88,10 +88,10 @@ public class LeoBehaviour : MonoBehaviour {
     }
     if (leoTrue == true)
     {
-      float distCovered = (Time.time - startTime);
+      float timeSinceStarted = (Time.time - startTime);
       // Before Time.time 1, t is negative and Lerp clamps to the fish's own position. From
       // Time.time 2, Lerp returns lookAtTarget itself.
-      float fracJourney = distCovered / 1.0f;
+      float fracJourney = timeSinceStarted / 1.0f;
       looker.LookAt(leoCam);
       var lerp = Vector3.Lerp(leo.transform.position, lookAtTarget.transform.position, fracJourney);
       nextMove(lerp);
@@ -103,8 +103,8 @@ public class LeoBehaviour : MonoBehaviour {
 
     if (hello == true && UpgradeManager.instance.AR == false)
     {
-      float distCovered = (Time.time - startTime);
-      float fracJourney = distCovered / 1.0f;
+      float timeSinceStarted = (Time.time - startTime);
+      float fracJourney = timeSinceStarted / 1.0f;
       looker.LookAt(mainCam.transform);
       var lerp = Vector3.Lerp(leo.transform.position, firstMoveTarget.transform.position, fracJourney);
       nextMove(lerp);
@@ -114,8 +114,8 @@ public class LeoBehaviour : MonoBehaviour {
 
     if (hello == true && UpgradeManager.instance.AR == true)
     {
-      float distCovered = (Time.time - startTime);
-      float fracJourney = distCovered / 1.0f;
+      float timeSinceStarted = (Time.time - startTime);
+      float fracJourney = timeSinceStarted / 1.0f;
       looker.LookAt(mainCam.transform);
       var lerp = Vector3.Lerp(leo.transform.position, ARfirstMoveTarget.transform.position, fracJourney);
       nextMove(lerp);
@@ -125,8 +125,8 @@ public class LeoBehaviour : MonoBehaviour {
 
     if(findBall == true)
     {
-      float distCovered = (Time.time - startTime);
-      float fracJourney = distCovered / 1.0f;
+      float timeSinceStarted = (Time.time - startTime);
+      float fracJourney = timeSinceStarted / 1.0f;
       looker.LookAt(ball.transform);
       var lerp = Vector3.Lerp(leo.transform.position, ball.transform.position, fracJourney);
       nextMove(lerp);
@@ -135,8 +135,8 @@ public class LeoBehaviour : MonoBehaviour {
     }
     if (touched == true)
     {
-      float distCovered = (Time.time - startTime);
-      float fracJourney = distCovered / 1.0f;
+      float timeSinceStarted = (Time.time - startTime);
+      float fracJourney = timeSinceStarted / 1.0f;
       looker.LookAt(firstMoveTarget);
       var lerp = Vector3.Lerp(leo.transform.position, firstMoveTarget.transform.position, fracJourney);
       nextMove(lerp);
