@@ -9,14 +9,14 @@ public class causticEffect : MonoBehaviour {
 	//fields
 	public Texture[] caustics;
 
-	private Projector mat;
+	private Projector projector;
 	private int curTex;
 
 	//methods
 	void Start () {
 		
 		//initialise fields
-		mat = GetComponent<Projector> ();
+		projector = GetComponent<Projector> ();
 		curTex = 0;
 	}
 	
@@ -31,6 +31,6 @@ public class causticEffect : MonoBehaviour {
 			curTex = 0;
 		}
 
-		mat.material.SetTexture ("_ShadowTex", caustics [curTex]); //changes the current texture to the indexed value in caustics array
+		projector.material.SetTexture ("_ShadowTex", caustics [curTex]); //changes the current texture to the indexed value in caustics array
 	}
 }
