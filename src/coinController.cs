@@ -77,16 +77,16 @@ public class coinController : MonoBehaviour {
 		//set tag and attach to main camera
 		gameObject.tag = "Collected";
 		transform.SetParent (cam1.transform);
-		Vector3 tempVec = transform.localPosition;
+		Vector3 localOffset = transform.localPosition;
 		transform.SetParent (cam2.transform);
-		transform.localPosition = tempVec;
+		transform.localPosition = localOffset;
 
-		Vector3 temp = transform.localPosition;
+		Vector3 startPos = transform.localPosition;
 
 		//animate towards main camera
 		for (float i = 0.0f; i < 1.0f; i += Time.deltaTime *1.1f) {
 
-			transform.localPosition = Vector3.Lerp (temp, animPos.transform.localPosition, Mathf.SmoothStep (0.0f, 1.0f, i));
+			transform.localPosition = Vector3.Lerp (startPos, animPos.transform.localPosition, Mathf.SmoothStep (0.0f, 1.0f, i));
 			transform.localScale = Vector3.Lerp (Vector3.one, animPos.transform.localScale, i);
 			yield return null;
 		}
