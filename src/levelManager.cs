@@ -234,7 +234,7 @@ public class levelManager : MonoBehaviour {
 			// 1.5 gives 2 * 1.5, which is 3.
 			shellsEarnt = (int)(coinsEarnt / 100 * timMulti);
 		} else {
-			shellsEarnt = (int)(coinsEarnt / 100);
+			shellsEarnt = coinsEarnt / 100;
 			print ("shells after math: " + shellsEarnt);
 		}
 
