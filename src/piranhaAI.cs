@@ -217,7 +217,7 @@ public class piranhaAI : MonoBehaviour
         mRend.material.SetTexture("_MainTex", tex[2]);
         isAlive = false;
         StopAllCoroutines();
-        levelManager.piranhaCount--; ;
+        levelManager.piranhaCount--;
     }
 
     void deathSequence()
