@@ -35,7 +35,7 @@ public class Resources : MonoBehaviour {
 		coins = coins + adjustment;
 	}
 
-	public static void cystralAdjust (int adjustment) {
+	public static void crystalAdjust (int adjustment) {
 
 		crystals = crystals + adjustment;
 	}
