@@ -62,16 +62,16 @@ public class tutorialFoodBehaviour : MonoBehaviour {
 		// Parent under cam1 to read the position in its local space, then reapply that under cam2
 		// so the coin appears at the same screen spot.
 		transform.SetParent (cam1.transform);
-		Vector3 tempVec = transform.localPosition;
+		Vector3 localOffset = transform.localPosition;
 
 		transform.SetParent (cam2.transform);
-		transform.localPosition = tempVec;
+		transform.localPosition = localOffset;
 
-		Vector3 temp = transform.localPosition;
+		Vector3 startPos = transform.localPosition;
 		float i = 0;
 		// Animation lasts about one second, since i advances by frame time.
 		while (i < 1) {
-			transform.localPosition = Vector3.Lerp(temp,animPos.transform.localPosition,Mathf.SmoothStep(0,1,i));
+			transform.localPosition = Vector3.Lerp(startPos,animPos.transform.localPosition,Mathf.SmoothStep(0,1,i));
 			transform.localScale = Vector3.Lerp (Vector3.one, animPos.transform.localScale, i);
 			yield return null;
 			i += Time.deltaTime;
